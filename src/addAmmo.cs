@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds 5 supercharge, or 10 with superboost; bottleOpener allows going past maxSuperCharge.
+/// </summary>
+public class addAmmo : MonoBehaviour {
+	
+	public AudioClip deathSound;
+	
+	private AudioSource source;
+
+
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.name == "Player")
+		{
+			// The cap check is only on entry, so a charge of 98 of 100 can end at 103 or 108.
+			if(other.GetComponent<controls>().superCharge < other.GetComponent<controls>().maxSuperCharge || other.GetComponent<controls>().bottleOpener)
+			{
+				other.GetComponent<controls>().superCharge += 5;
+				
+				if(other.GetComponent<controls>().superboost)
+				{
+					other.GetComponent<controls>().superCharge += 5;
+				}
+				
+				source.PlayOneShot(deathSound);
+				Destroy(gameObject);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Repeats the enter logic so a pickup touched while full is taken once charge drops below the
+	/// maximum.
+	/// </summary>
+	void OnTriggerStay(Collider other)
+	{
+		if(other.name == "Player")
+		{
+			if(other.GetComponent<controls>().superCharge < other.GetComponent<controls>().maxSuperCharge || other.GetComponent<controls>().bottleOpener)
+			{
+				other.GetComponent<controls>().superCharge += 5;
+				
+				if(other.GetComponent<controls>().superboost)
+				{
+					other.GetComponent<controls>().superCharge += 5;
+				}
+				
+				source.PlayOneShot(deathSound);
+				Destroy(gameObject);
+			}
+		}
+	}
+	
+	// Use this for initialization
+	void Start () {
+	
+		source = GameObject.Find("Audio Source").audio;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	
+	
+	}
+}
