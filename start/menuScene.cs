@@ -1,0 +1,8 @@
+// The "Menu" scene, built in code.
+using UnityEngine;
+
+public static class menuScene {
+
+	public static void Build () {
+	}
+}
