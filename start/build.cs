@@ -4,6 +4,18 @@ using System.Reflection;
 using UnityEngine;
 
 public static class build {
+	static System.Collections.Generic.Dictionary<string, object> cache = new System.Collections.Generic.Dictionary<string, object>();
+
+	// Each prefab is built once a scene load: later callers get the same one.
+	public static T Cached<T> (string key, System.Func<T> make) {
+		object found;
+		if (!cache.TryGetValue(key, out found)) cache[key] = found = make();
+		return (T)found;
+	}
+
+	public static void NewScene () {
+		cache.Clear();
+	}
 
 	// A new scene object, under the parent when one is given, at that local position.
 	public static GameObject Obj (string name, Transform parent = null, Vector3 localPosition = default(Vector3)) {

@@ -14,6 +14,7 @@ public static class scenes {
 	}
 
 	public static void Load (string name) {
+		build.NewScene();
 		if (name == First) BuildFirst();
 		else if (name == "Menu") menuScene.Build();
 		else Debug.Log("No scene named " + name);

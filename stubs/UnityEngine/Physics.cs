@@ -296,22 +296,17 @@ namespace UnityEngine {
 			return blockers;
 		}
 
-		static void SetBox (ref Entry e, Bounds b) {
-			e.lo = b.min;
-			e.hi = b.max;
+		static void SetBox (int i, Bounds b) {
+			los[i] = b.min;
+			his[i] = b.max;
 		}
 
-		static bool Overlaps (ref Entry a, ref Entry b, float slack) {
-			Vector3 alo = a.lo, ahi = a.hi, blo = b.lo, bhi = b.hi;
-			return alo.x <= bhi.x + slack && ahi.x >= blo.x - slack
-				&& alo.y <= bhi.y + slack && ahi.y >= blo.y - slack
-				&& alo.z <= bhi.z + slack && ahi.z >= blo.z - slack;
+		static bool Overlaps (Vector3 alo, Vector3 ahi, Vector3 blo, Vector3 bhi) {
+			return alo.x <= bhi.x && ahi.x >= blo.x && alo.y <= bhi.y && ahi.y >= blo.y && alo.z <= bhi.z && ahi.z >= blo.z;
 		}
 
 		// The shortest push taking box a out of box b; zero when they only touch.
-		static Vector3 PushOut (ref Entry a, ref Entry b) {
-			Vector3 alo = a.lo, ahi = a.hi, blo = b.lo, bhi = b.hi;
-			if (alo.x >= bhi.x || ahi.x <= blo.x || alo.y >= bhi.y || ahi.y <= blo.y || alo.z >= bhi.z || ahi.z <= blo.z) return Vector3.zero;
+		static Vector3 PushOut (Vector3 alo, Vector3 ahi, Vector3 blo, Vector3 bhi) {
 			float best = float.PositiveInfinity;
 			Vector3 push = Vector3.zero;
 			for (int i = 0; i < 3; i++) {
@@ -328,10 +323,9 @@ namespace UnityEngine {
 
 		struct Entry {
 			internal Collider col;
-			internal Vector3 lo, hi;		// world box
 			internal Rigidbody rb;		// attached rigidbody
 			internal bool dynamic;		// moved by a rigidbody, or a controller
-			internal bool solid;		// static and not a trigger: stops rigidbodies
+			internal bool trigger;
 			internal int dynIndex;
 			internal Object key;		// same key: same body, no contact
 			internal bool keyDone;
@@ -348,7 +342,10 @@ namespace UnityEngine {
 		}
 
 		static Entry[] entries = new Entry[256];
+		static Vector3[] los = new Vector3[256], his = new Vector3[256];	// world boxes, by entry
 		static int entryCount;
+		static int[] solids = new int[256];		// static, not triggers: they stop rigidbodies
+		static int solidCount;
 		static List<int> dyn = new List<int>();
 		static List<Rigidbody> bodies = new List<Rigidbody>();
 		static Dictionary<long, Contact> contacts = new Dictionary<long, Contact>();
@@ -368,7 +365,7 @@ namespace UnityEngine {
 		internal static void Simulate (float dt) {
 			Gather();
 			MoveBodies(dt);
-			for (int i = 0; i < dyn.Count; i++) SetBox(ref entries[dyn[i]], WorldBoundsOf(entries[dyn[i]].col));
+			for (int i = 0; i < dyn.Count; i++) SetBox(dyn[i], WorldBoundsOf(entries[dyn[i]].col));
 			FindContacts();
 			System.Array.Clear(entries, 0, entryCount);	// hold no references between frames
 			entryCount = 0;
@@ -379,6 +376,7 @@ namespace UnityEngine {
 		// Every taking-part collider with its box, and every taking-part rigidbody.
 		static void Gather () {
 			entryCount = 0;
+			solidCount = 0;
 			dyn.Clear();
 			bodies.Clear();
 			List<GameObject> objects = World.objects;
@@ -405,19 +403,24 @@ namespace UnityEngine {
 						posed = true;
 						hasController = go.GetComponent<CharacterController>() != null;
 					}
-					if (entryCount == entries.Length) System.Array.Resize(ref entries, entries.Length * 2);
+					if (entryCount == entries.Length) {
+						System.Array.Resize(ref entries, entryCount * 2);
+						System.Array.Resize(ref los, entryCount * 2);
+						System.Array.Resize(ref his, entryCount * 2);
+						System.Array.Resize(ref solids, entryCount * 2);
+					}
 					Entry e = new Entry();
 					e.col = c;
-					SetBox(ref e, c.WorldBounds(pos, rot, scl));
 					e.rb = c.attachedRigidbody;
+					e.trigger = c.isTrigger;
 					e.dynamic = e.rb != null || c is CharacterController;
-					e.solid = e.rb == null && !hasController && !c.isTrigger;
 					e.dynIndex = -1;
 					if (e.dynamic) {
 						e.dynIndex = dyn.Count;
 						dyn.Add(entryCount);
-					}
-					entries[entryCount++] = e;
+					} else if (!e.trigger && !hasController) solids[solidCount++] = entryCount;
+					entries[entryCount] = e;
+					SetBox(entryCount++, c.WorldBounds(pos, rot, scl));
 				}
 			}
 		}
@@ -438,21 +441,23 @@ namespace UnityEngine {
 				for (int d = 0; d < dyn.Count; d++) {
 					int own = dyn[d];
 					if (!ReferenceEquals(entries[own].rb, rb)) continue;
-					SetBox(ref entries[own], WorldBoundsOf(entries[own].col));
+					SetBox(own, WorldBoundsOf(entries[own].col));
 				}
 				for (int d = 0; d < dyn.Count; d++) {
 					int own = dyn[d];
-					if (!ReferenceEquals(entries[own].rb, rb) || entries[own].col.isTrigger) continue;
-					for (int s = 0; s < entryCount; s++) {
-						if (!entries[s].solid) continue;
-						Vector3 push = PushOut(ref entries[own], ref entries[s]);
+					if (!ReferenceEquals(entries[own].rb, rb) || entries[own].trigger) continue;
+					for (int k = 0; k < solidCount; k++) {
+						int s = solids[k];
+						Vector3 alo = los[own], ahi = his[own], blo = los[s], bhi = his[s];
+						if (alo.x >= bhi.x || ahi.x <= blo.x || alo.y >= bhi.y || ahi.y <= blo.y || alo.z >= bhi.z || ahi.z <= blo.z) continue;
+						Vector3 push = PushOut(alo, ahi, blo, bhi);
 						if (push.x == 0 && push.y == 0 && push.z == 0) continue;
 						if (t.IsChildOf(entries[s].col.transform)) continue;	// its own parent's collider
 						t.position = t.position + push;
 						for (int o = 0; o < dyn.Count; o++) {
 							if (!ReferenceEquals(entries[dyn[o]].rb, rb)) continue;
-							entries[dyn[o]].lo = entries[dyn[o]].lo + push;
-							entries[dyn[o]].hi = entries[dyn[o]].hi + push;
+							los[dyn[o]] = los[dyn[o]] + push;
+							his[dyn[o]] = his[dyn[o]] + push;
 						}
 						if (push.x > 0 && v.x < 0 || push.x < 0 && v.x > 0) v.x = 0;
 						if (push.y > 0 && v.y < 0 || push.y < 0 && v.y > 0) v.y = 0;
@@ -469,12 +474,15 @@ namespace UnityEngine {
 			nextContacts.Clear();
 			for (int di = 0; di < dyn.Count; di++) {
 				int a = dyn[di];
+				Vector3 alo = los[a] - new Vector3(Touch, Touch, Touch), ahi = his[a] + new Vector3(Touch, Touch, Touch);
 				for (int j = 0; j < entryCount; j++) {
+					Vector3 blo = los[j], bhi = his[j];
+					if (alo.x > bhi.x || ahi.x < blo.x || alo.y > bhi.y || ahi.y < blo.y || alo.z > bhi.z || ahi.z < blo.z) continue;
 					if (j == a) continue;
 					if (entries[j].dynamic && entries[j].dynIndex < di) continue;	// seen from the other side
-					bool trigger = entries[a].col.isTrigger || entries[j].col.isTrigger;
+					bool trigger = entries[a].trigger || entries[j].trigger;
 					if (!trigger && entries[a].rb == null && entries[j].rb == null) continue;
-					if (!Overlaps(ref entries[a], ref entries[j], trigger ? 0 : Touch)) continue;
+					if (trigger && !Overlaps(los[a], his[a], blo, bhi)) continue;	// triggers: no slack
 					Object ka = Key(a), kb = Key(j);
 					if (ka != null && ReferenceEquals(ka, kb)) continue;
 					Collider x = entries[a].col, y = entries[j].col;
