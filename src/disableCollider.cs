@@ -72,7 +72,7 @@ public class disableCollider : MonoBehaviour {
 				}
 			}
 			if(other.gameObject.name == "Fall Trigger"){
-				Destroy(other.gameObject.transform.parent.parent);
+				Destroy(other.gameObject.transform.parent.parent.gameObject);
 			}
 		}
 	}

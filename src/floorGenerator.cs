@@ -676,6 +676,7 @@ public class floorGenerator : MonoBehaviour
         superBossRoom = false;
         gamblingRoom = false;
         armoryRoom = false;
+        trapRoom = false;
         spawned = false;
         timer = 1;
         textured = false;
