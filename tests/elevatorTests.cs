@@ -6,13 +6,6 @@ public class elevatorTests : world {
 
 	static GameObject Player { get { return GameObject.Find("Player"); } }
 
-	// The next floor, as the elevator asks for it.
-	static void NextFloor (floorGenerator gen) {
-		gen.generateNextLevel(false);
-		gen.GetComponent<roomData>().spawnedDoors = false;
-		Host.Step(10);
-	}
-
 	static GameObject Room (floorGenerator gen, System.Predicate<GameObject> which) {
 		return gen.instantiatedRooms.Find(which);
 	}
@@ -20,7 +13,7 @@ public class elevatorTests : world {
 	[Fact]
 	public void FallingThroughAHoleBuildsTheFloorAboveAsTheCodeCountsIt () {
 		floorGenerator gen = floorTests.Stage(5);
-		NextFloor(gen);
+		floorTests.Next(gen);
 		Assert.Equal(2, gen.level);
 		GameObject.Find("Boss Health").GetComponent<bossHealth>().currentHealth = 30;
 		Transform bottom = Room(gen, r => r.name.StartsWith("Room ")).transform.FindChild("Room Physics/Bottom");
@@ -51,7 +44,7 @@ public class elevatorTests : world {
 	public void CreditsAfterTheFinalBossSaveTheVictoryAndReturnToTheMainMenu () {
 		floorGenerator gen = floorTests.Stage(9);
 		gen.level = 6;
-		NextFloor(gen);
+		floorTests.Next(gen);
 		GameObject lift = Room(gen, r => r.GetComponent<roomData>().isBossRoom).transform.FindChild("Elevator").gameObject;
 		Assert.True(lift.GetComponent<elevatorScript>().finalBoss);
 		Player.transform.position = lift.transform.position + Vector3.up;

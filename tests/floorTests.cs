@@ -30,6 +30,17 @@ public class floorTests : world {
 		return level.GetComponent<floorGenerator>();
 	}
 
+	// The next floor, as the elevator asks for it.
+	public static void Next (floorGenerator gen) {
+		gen.generateNextLevel(false);
+		gen.GetComponent<roomData>().spawnedDoors = false;
+		Host.Step(10);
+	}
+
+	static int Ordinary (floorGenerator gen) {
+		return gen.instantiatedRooms.FindAll(r => r.name.StartsWith("Room ")).Count;
+	}
+
 	static roomData Data (GameObject room) {
 		return room.GetComponent<roomData>();
 	}
@@ -43,8 +54,8 @@ public class floorTests : world {
 		Assert.Single(rooms.FindAll(r => Data(r).isItemRoom));
 		Assert.Single(rooms.FindAll(r => Data(r).isMiniRoom));
 		Assert.Single(rooms.FindAll(r => Data(r).isBossRoom));
-		int ordinary = rooms.FindAll(r => r.name.StartsWith("Room ")).Count;
-		Assert.InRange(ordinary, 1, gen.maxRooms);
+		Assert.InRange(Ordinary(gen), 1, gen.maxRooms);
+		Assert.Contains(GameObject.Find("Mid Side").renderer.sharedMaterial, gen.wallMats1);
 		rooms.Add(GameObject.Find("Spawn Room(Clone)"));
 		foreach (GameObject r in rooms)
 			for (int i = 0; i < 4; i++) {
@@ -53,6 +64,38 @@ public class floorTests : world {
 				bool neighbour = rooms.Exists(o => (o.transform.position - d.checks[i].position).magnitude < 10);
 				Assert.Equal(neighbour, d.door[i].activeSelf);
 			}
+		NoErrors();
+	}
+
+	[Fact]
+	public void EachLevelDrawsItsBossRoomAndKeepsTheRoomCap () {
+		floorGenerator gen = Stage(11);
+		int[] first = { 0, 0, 5, 5, 10, 10, 15, 16 }, last = { 3, 3, 8, 8, 13, 13, 15, 16 };
+		for (int level = 1; level <= 8; level++) {
+			if (level > 1) Next(gen);
+			Assert.Equal(level, gen.level);
+			GameObject boss = gen.instantiatedRooms.Find(r => Data(r).isBossRoom);
+			Assert.InRange(System.Array.FindIndex(gen.bossRooms, b => b.name + "(Clone)" == boss.name), first[level - 1], last[level - 1]);
+			Assert.Equal(5 + level * 3 / 2, gen.maxRooms);
+			Assert.InRange(Ordinary(gen), 1, gen.maxRooms);
+		}
+		// The two floors of a pair draw different bosses; the last two are not marked.
+		Assert.Equal(6, System.Array.FindAll(gen.bosses, b => b).Length);
+		GameObject.Find("Player").GetComponent<controls>().dingy = true;
+		Next(gen);
+		Assert.Equal(3, gen.maxRooms);
+		Assert.InRange(Ordinary(gen), 1, 3);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ATrapRoomComesBackOnALaterFloorOnceAllFiveWereUsed () {
+		floorGenerator gen = Stage(13);
+		for (int i = 0; i < 5; i++) gen.traps[i] = true;
+		gen.trapRoom = true;
+		for (int floor = 0; floor < 30 && !gen.instantiatedRooms.Exists(r => Data(r).isTrapRoom); floor++) Next(gen);
+		Assert.Contains(gen.instantiatedRooms, r => Data(r).isTrapRoom);
+		Assert.Single(System.Array.FindAll(gen.traps, t => t));
 		NoErrors();
 	}
 }
