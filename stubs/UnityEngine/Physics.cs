@@ -40,6 +40,9 @@ namespace UnityEngine {
 		const float Gravity = 9.81f;
 		const float Touch = 0.01f;		// boxes this close count as a collision contact
 		const float Depth = 1e-5f;		// less overlap than this is only touching
+		// Unity's rule: a ray that starts inside a collider does not hit it. Set true to hit it
+		// at distance 0 instead.
+		const bool HitFromInside = false;
 
 		Physics () {
 		}
@@ -113,12 +116,15 @@ namespace UnityEngine {
 			return true;
 		}
 
-		// Slab test with the normal of the face entered; misses when the origin is inside.
+		// Slab test with the normal of the face entered.
 		static bool RayBox (Vector3 o, Vector3 d, Bounds b, out float t, out Vector3 normal) {
 			t = 0;
 			normal = Vector3.zero;
 			Vector3 lo = b.min, hi = b.max;
-			if (o.x > lo.x && o.x < hi.x && o.y > lo.y && o.y < hi.y && o.z > lo.z && o.z < hi.z) return false;
+			if (o.x > lo.x && o.x < hi.x && o.y > lo.y && o.y < hi.y && o.z > lo.z && o.z < hi.z) {
+				normal = -d;
+				return HitFromInside;
+			}
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
 			int axis = -1;
 			float sign = 0;
@@ -152,7 +158,10 @@ namespace UnityEngine {
 			normal = Vector3.zero;
 			Vector3 oc = o - c;
 			float cc = oc.sqrMagnitude - r * r;
-			if (cc < 0) return false;
+			if (cc < 0) {
+				normal = -d;
+				return HitFromInside;
+			}
 			float b = Vector3.Dot(oc, d);
 			float disc = b * b - cc;
 			if (disc < 0) return false;
@@ -360,6 +369,7 @@ namespace UnityEngine {
 			dyn.Clear();
 			System.Array.Clear(entries, 0, entryCount);
 			entryCount = 0;
+			solidCount = 0;
 		}
 
 		internal static void Simulate (float dt) {
@@ -386,10 +396,9 @@ namespace UnityEngine {
 				if (!go.Live) continue;
 				List<Component> comps = go.components;
 				int active = 0;		// 0 unknown, 1 yes, -1 no
-				bool posed = false;
 				Vector3 pos = Vector3.zero, scl = Vector3.zero;
 				Quaternion rot = Quaternion.identity;
-				bool hasController = false;
+				int hasController = 0;		// 0 unknown, 1 yes, -1 no
 				for (int k = 0; k < comps.Count; k++) {
 					Component comp = comps[k];
 					if (comp.destroyed) continue;
@@ -399,10 +408,7 @@ namespace UnityEngine {
 					if (active == 0) active = Place(go, ref memo, out pos, out rot, out scl) ? 1 : -1;
 					if (active < 0) break;
 					if (rb != null) { bodies.Add(rb); continue; }
-					if (!posed) {
-						posed = true;
-						hasController = go.GetComponent<CharacterController>() != null;
-					}
+					if (hasController == 0) hasController = go.GetComponent<CharacterController>() != null ? 1 : -1;
 					if (entryCount == entries.Length) {
 						System.Array.Resize(ref entries, entryCount * 2);
 						System.Array.Resize(ref los, entryCount * 2);
@@ -418,7 +424,7 @@ namespace UnityEngine {
 					if (e.dynamic) {
 						e.dynIndex = dyn.Count;
 						dyn.Add(entryCount);
-					} else if (!e.trigger && !hasController) solids[solidCount++] = entryCount;
+					} else if (!e.trigger && hasController < 0) solids[solidCount++] = entryCount;
 					entries[entryCount] = e;
 					SetBox(entryCount++, c.WorldBounds(pos, rot, scl));
 				}
