@@ -1,8 +1,8 @@
 // The plain stand-in for keyboard and mouse: one line of input is one frame. Tokens are separated by
 // commas: a button name is held ("Fire"), "name=value" sets an axis ("Mouse X=2"), "mouse0" holds the
-// left button, "click=NAME" aims at the active object NAME through the active camera and presses and
-// releases the left button (two frames), "wait=N" runs N frames with no input. A blank line is one
-// frame with no input.
+// left button, "click=NAME" aims at the active object NAME through the active camera, presses and
+// releases the left button and lets the screen it opens show (three frames), "wait=N" runs N frames
+// with no input. A blank line is one frame with no input. The mouse stays where it was last aimed.
 using UnityEngine;
 
 public static class driver {
@@ -28,7 +28,8 @@ public static class driver {
 		Host.Step(frames);
 	}
 
-	// Aims the mouse at the object and clicks: held one frame, released the next.
+	// Aims the mouse at the object and clicks: held one frame, released the next, then a frame for
+	// what the release opened to show.
 	public static bool Click (string name) {
 		GameObject target = GameObject.Find(name);
 		Camera cam = ActiveCamera();
@@ -41,6 +42,7 @@ public static class driver {
 		Host.Step();
 		Input.SetMouseButton(0, false);
 		Host.Step();
+		Host.Step(1);
 		return true;
 	}
 
