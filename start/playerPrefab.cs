@@ -8,7 +8,8 @@ public static class playerPrefab {
 		return build.Cached("player", () => {
 			GameObject root = build.Obj("Player Prefab");
 			root.tag = "Player";
-			root.AddComponent<CharacterController>();
+			// Its feet 2 below the root: the player stands at the spawn point (0,2,-2.5) on a floor at 0.
+			root.AddComponent<CharacterController>().center = new Vector3(0, -1, 0);
 			root.AddComponent<AudioSource>();
 			health h = root.AddComponent<health>();
 			h.pussy = true;
@@ -22,7 +23,6 @@ public static class playerPrefab {
 			cam.AddComponent<ContrastEnhance>();
 			cam.AddComponent<AntialiasingAsPostEffect>();
 			c.cam = cam;
-			c.midpoint = 0.5f;
 			c.gunParent = build.Obj("Gun Parent", cam.transform).transform;
 
 			build.Obj("Particle System", root.transform);
