@@ -89,6 +89,7 @@ public class lillithAI : MonoBehaviour {
 				if(nextFireBall < 0)
 				{
 					thrownFire = false;
+					madeFire = false;
 					anim.Play("Lilith_throw");
 					// Float overload, so 0.5 to 5 seconds.
 					nextFireBall = (float)Random.Range(.5f, 5);
