@@ -99,11 +99,12 @@ public static class itemPrefabs {
 		});
 	}
 
-	// The popups that itemPickup and coinofFate parent to "GUI Camera".
+	// The popups that itemPickup and coinofFate parent to "GUI Camera"; hidden after a few seconds.
 	static GameObject Popup (string name) {
 		return build.Cached("popup " + name, () => {
 			GameObject go = build.Obj(name);
 			build.Text(go);
+			go.AddComponent<objectHider>().life = 3f;
 			return build.Prefab(go);
 		});
 	}

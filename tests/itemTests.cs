@@ -19,6 +19,7 @@ public class itemTests : world {
 		player.enabled = false;
 		build.Obj("Achievements").AddComponent<achievementData>().enabled = false;
 		build.Obj("GUI ITEM LOCATION", build.Obj("GUI Camera").transform);
+		build.Obj("Audio Source").AddComponent<AudioSource>();
 	}
 
 	static GameObject Prefab (string field) {
@@ -124,6 +125,57 @@ public class itemTests : world {
 			Assert.NotEqual("Cannon(Clone)", item.name);
 		}
 		Assert.Equal(10, seen.Count);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TouchedLootAddsItsAmount () {
+		Stage();
+		GameObject dropper = build.Obj("Dropper");
+		dropper.SetActive(false);
+		spawnObjectsOnDeath drops = dropper.AddComponent<spawnObjectsOnDeath>();
+		itemPrefabs.FillLoot(drops);
+		player.GetComponent<health>().currentHealth = 2;
+		player.maxSuperCharge = 100;
+		foreach (GameObject loot in new GameObject[] { drops.health, drops.armor, drops.bomb, drops.money, drops.ammo })
+			Object.Instantiate(loot, player.transform.position, Quaternion.identity);
+		Host.Step(2);
+		Assert.Equal(3f, player.GetComponent<health>().currentHealth);
+		Assert.Equal(1f, player.GetComponent<health>().armor);
+		Assert.Equal(2, player.bombs);
+		Assert.Equal(1, player.money);
+		Assert.Equal(5f, player.superCharge);
+		Assert.Empty(Object.FindObjectsOfType(typeof(addHealth)));
+		NoErrors();
+	}
+
+	[Fact]
+	public void PulledLeverSpinsTheReelsUntilTheyStopOnFaces () {
+		Stage();
+		GameObject room = build.Obj("Casino");
+		itemPrefabs.FillCasinoRoom(room);
+		oneArmedBandit bandit = room.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>();
+		Host.Step();
+		bandit.gamble();
+		Assert.Equal("Untagged", bandit.arm.tag);
+		for (int i = 0; i < 360 && bandit.speed > 0; i++) Host.Step();
+		Assert.True(bandit.speed <= 0);
+		foreach (int face in bandit.side) Assert.Contains(face, new int[] { 0, 90, 180, 270 });
+		NoErrors();
+	}
+
+	[Fact]
+	public void CoinOfFateLandsAndChangesStats () {
+		Stage();
+		build.Box(build.Obj("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(40, 1, 40));
+		Spawn("coinOfate", new Vector3(0, 1, 0), true);
+		Host.Step(2);
+		Assert.True(player.coinOfate);
+		coinofFate coin = ((coinofFate[])Object.FindObjectsOfType(typeof(coinofFate)))[0];
+		Host.Step(600);
+		Assert.True(coin == null);
+		float max = player.GetComponent<health>().maxHealth;
+		Assert.True(max == 6 || max == 1, "max health " + max);
 		NoErrors();
 	}
 }
