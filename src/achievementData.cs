@@ -1199,6 +1199,7 @@ public class achievementData : MonoBehaviour {
 	/// tolerate repeats.
 	/// </summary>
 	void UnlockAchievement(string cheevo){
+		achievementService.Unlock(cheevo);
 	}
 	
 }

@@ -7,7 +7,7 @@ public class objectHider : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		
+		time = life;
 	}
 	
 	// Update is called once per frame

@@ -16,5 +16,6 @@ public class velocity : MonoBehaviour
 				if (gravity != 0) {
 					vel -= new Vector3(0,gravity*Time.deltaTime,0);
 				}
+				transform.position += vel * Time.deltaTime;
 		}
 }
