@@ -31,20 +31,20 @@ public static class levelPrefab {
 			foreach (string set in new[] { "ceilingMats", "floorMats", "wallMats", "doorWallMats" })
 				for (int i = 1; i <= 3; i++) build.Set(gen, set + i, roomPrefabs.Mats(set + i));
 			gen.roomPrefabs = new GameObject[200];
-			for (int i = 0; i < 200; i++) gen.roomPrefabs[i] = Room("Room " + (i / 50 * 3 + i % 3), r => { }, ordinary[i / 50 * 3 + i % 3]);
+			// 25 a level from index (level - 1) * 25: the level pair's three rooms in turn; one has a barrel.
+			for (int i = 0; i < 200; i++) gen.roomPrefabs[i] = Room("Room " + (i / 50 * 3 + i % 3), r => {
+				if (i % 3 == 1) itemPrefabs.Barrel(r.gameObject, new Vector3(12, 0.75f, 12));
+			}, ordinary[i / 50 * 3 + i % 3]);
 			gen.bossRooms = new GameObject[17];
 			for (int i = 0; i < 17; i++) gen.bossRooms[i] = Boss(i);
 			gen.miniRooms = new GameObject[7];
-			for (int i = 0; i < 7; i++) gen.miniRooms[i] = Room("Mini Room " + i, r => { r.isMiniRoom = true; Reward(r); }, minis[i]);
+			for (int i = 0; i < 7; i++) gen.miniRooms[i] = Room("Mini Room " + i, r => { r.isMiniRoom = true; itemPrefabs.Reward(r.gameObject, null); }, minis[i]);
 			gen.trapRooms = new GameObject[5];
-			for (int i = 0; i < 5; i++) {
-				int index = i;
-				gen.trapRooms[i] = Room("Trap Room " + i, r => { r.isTrapRoom = true; propPrefabs.FillTrapRoom(r.gameObject, index); });
-			}
+			for (int i = 0; i < 5; i++) gen.trapRooms[i] = Room("Trap Room " + i, r => { r.isTrapRoom = true; propPrefabs.FillTrapRoom(r.gameObject, i); });
 			gen.superBossRooms = new GameObject[3];
 			for (int i = 0; i < 3; i++) gen.superBossRooms[i] = Room("Super Boss Room " + i, r => {
 				r.isSuperBossRoom = true;
-				Reward(r);
+				itemPrefabs.Reward(r.gameObject, supers[i]);
 				Elevator("SuperElevator", r.transform, new Vector3(0, 0, 12));
 			}, supers[i]);
 			gen.itemRooms = Room("Item Room", r => { r.isItemRoom = true; itemPrefabs.FillItemRoom(r.gameObject); });
@@ -71,7 +71,7 @@ public static class levelPrefab {
 		string name = "Boss Room " + (i / 5 + 1) + "-" + (i % 5 + 1) + (i == 4 ? " Necromancer" : "");
 		return Room(name, r => {
 			r.isBossRoom = true;
-			Reward(r);
+			itemPrefabs.Reward(r.gameObject, bosses[i][0]);
 			elevatorScript lift = Elevator("Elevator", r.transform, new Vector3(0, 0, 12));
 			lift.finalBoss = i >= 15;
 			lift.credits = Credits();
@@ -79,13 +79,6 @@ public static class levelPrefab {
 			build.Box(locker, new Vector3(3, 3, 3), true).center = new Vector3(0, 1.5f, 0);
 			locker.AddComponent<doorLocker>().daddy = r;
 		}, bosses[i]);
-	}
-
-	// The room's item: an item spawner, inactive until the room is cleared.
-	static void Reward (roomData room) {
-		room.item = Object.Instantiate(itemPrefabs.Spawner(), room.transform.position + new Vector3(0, 1, -6), Quaternion.identity) as GameObject;
-		room.item.transform.parent = room.transform;
-		room.item.SetActive(false);
 	}
 
 	// An elevator as elevatorScript reads it: open and close clips, a sound, a trigger for the player,

@@ -6,35 +6,66 @@ using Xunit;
 
 public class floorTests : world {
 
-	// Until the shared game setup lands: the scene objects the floor reads (scripts off), the
-	// Player, and the level prefab as menuScript places it.
-	public static floorGenerator Stage (int seed) {
+	// A run (Dynomite; victory, childAbuse and paraNUT earned, so every mode opens and casinos and
+	// super-boss rooms are real rooms) with the floor's rolls from the seed, and 1.5 s for floor 1.
+	public static floorGenerator Stage (string prefs, int seed, string mode = "Hardcore") {
+		foreach (string cheevo in new[] { "victory", "childAbuse", "paraNUT" }) PlayerPrefs.SetInt(cheevo, 1);
+		PlayerPrefs.Save();
+		game.ToMenu(prefs);
 		Random.seed = seed;
-		GameObject menu = build.Obj("Menu");
-		menuScript m = menu.AddComponent<menuScript>();
-		m.enabled = false;
-		m.mode = 1;
-		build.Obj("Achievements").AddComponent<achievementData>().enabled = false;
-		build.Obj("Boss Health").AddComponent<bossHealth>().enabled = false;
-		GameObject player = build.Obj("Player", null, new Vector3(0, 2, -2.5f));
-		player.tag = "Player";
-		player.AddComponent<controls>().enabled = false;
-		health h = player.AddComponent<health>();
-		h.pussy = true;
-		h.currentHealth = h.maxHealth = 6;
-		player.AddComponent<CharacterController>();
-		player.AddComponent<AudioSource>();
-		build.Obj("Particle System", player.transform);
-		GameObject level = Object.Instantiate(levelPrefab.Build(), Vector3.zero, Quaternion.identity) as GameObject;
-		Host.Step(90);
-		return level.GetComponent<floorGenerator>();
+		driver.Click(mode);
+		game.Pick(3);
+		driver.Click("Select");
+		driver.Wait(90);
+		return GameObject.Find("Spawn Room(Clone)").GetComponent<floorGenerator>();
 	}
 
 	// The next floor, as the elevator asks for it.
 	public static void Next (floorGenerator gen) {
 		gen.generateNextLevel(false);
 		gen.GetComponent<roomData>().spawnedDoors = false;
-		Host.Step(10);
+		driver.Wait(10);
+	}
+
+	// The rooms from the spawn room's neighbour to the target, each next to the one before.
+	public static List<roomData> Path (floorGenerator gen, GameObject target) {
+		var from = new Dictionary<GameObject, GameObject>();
+		var queue = new Queue<GameObject>();
+		from[gen.gameObject] = null;
+		queue.Enqueue(gen.gameObject);
+		while (queue.Count > 0) {
+			GameObject r = queue.Dequeue();
+			foreach (GameObject n in gen.instantiatedRooms)
+				if (!from.ContainsKey(n) && Mathf.Abs((n.transform.position - r.transform.position).magnitude - 42) < 1) {
+					from[n] = r;
+					queue.Enqueue(n);
+				}
+		}
+		var path = new List<roomData>();
+		for (GameObject r = target; r != gen.gameObject; r = from[r]) path.Insert(0, Data(r));
+		return path;
+	}
+
+	// Goes in once the room may spawn (a neighbour is cleared): the player is put inside by a corner.
+	public static void Enter (roomData room) {
+		for (int i = 0; i < 120 && !room.canSpawnEnemies; i++) driver.Wait(1);
+		GameObject.Find("Player").transform.position = room.transform.position + new Vector3(-14, 2, -14);
+		driver.Wait(1);
+	}
+
+	// Takes the health of the room's enemies to 0 until its count is 0.
+	public static void Clear (roomData room) {
+		driver.Wait(room.enemySpawners.Length + 1);
+		for (int i = 0; i < 20 && room.enemies > 0; i++) {
+			foreach (health h in Enemies(room)) h.currentHealth = 0;
+			driver.Wait(5);
+		}
+		driver.Wait(2);
+	}
+
+	static List<health> Enemies (roomData room) {
+		var near = new List<health>((health[])Object.FindObjectsOfType(typeof(health)));
+		return near.FindAll(h => h.tag == "Character" && (h.transform.position - room.transform.position).magnitude < 30);
 	}
 
 	static int Ordinary (floorGenerator gen) {
@@ -47,7 +78,7 @@ public class floorTests : world {
 
 	[Fact]
 	public void SeededFloorOneHasItsSpecialRoomsAndDoorsOrPlugs () {
-		floorGenerator gen = Stage(7);
+		floorGenerator gen = Stage(prefsFile, 7);
 		Assert.Equal(1, gen.level);
 		Assert.True(gen.textured);
 		List<GameObject> rooms = gen.instantiatedRooms;
@@ -68,8 +99,28 @@ public class floorTests : world {
 	}
 
 	[Fact]
+	public void ARoomEnteredLocksSpawnsItsEnemiesAndOpensWhenTheyDie () {
+		floorGenerator gen = Stage(prefsFile, 2);
+		roomData room = Data(gen.instantiatedRooms[0]);
+		Enter(room);
+		Assert.True(room.lockedIn);
+		foreach (GameObject door in room.door)
+			if (door.activeSelf) Assert.True(door.transform.FindChild("collision").collider.enabled);
+		driver.Wait(room.enemySpawners.Length + 1);
+		Assert.True(room.spawnedEnemies);
+		Assert.Equal(room.enemySpawners.Length, Enemies(room).Count);
+		Clear(room);
+		Assert.True(room.opened);
+		Assert.True(room.cleared.activeSelf);
+		foreach (GameObject door in room.door)
+			if (door.activeSelf) Assert.False(door.transform.FindChild("collision").collider.enabled);
+		Assert.True(GameObject.Find("Achievements").GetComponent<achievementData>().pacifist);
+		NoErrors();
+	}
+
+	[Fact]
 	public void EachLevelDrawsItsBossRoomAndKeepsTheRoomCap () {
-		floorGenerator gen = Stage(11);
+		floorGenerator gen = Stage(prefsFile, 11);
 		int[] first = { 0, 0, 5, 5, 10, 10, 15, 16 }, last = { 3, 3, 8, 8, 13, 13, 15, 16 };
 		for (int level = 1; level <= 8; level++) {
 			if (level > 1) Next(gen);
@@ -90,7 +141,7 @@ public class floorTests : world {
 
 	[Fact]
 	public void ATrapRoomComesBackOnALaterFloorOnceAllFiveWereUsed () {
-		floorGenerator gen = Stage(13);
+		floorGenerator gen = Stage(prefsFile, 13);
 		for (int i = 0; i < 5; i++) gen.traps[i] = true;
 		gen.trapRoom = true;
 		for (int floor = 0; floor < 30 && !gen.instantiatedRooms.Exists(r => Data(r).isTrapRoom); floor++) Next(gen);
