@@ -81,7 +81,7 @@ public class floorTests : world {
 		floorGenerator gen = Stage(prefsFile, 7);
 		Assert.Equal(1, gen.level);
 		Assert.True(gen.textured);
-		List<GameObject> rooms = gen.instantiatedRooms;
+		List<GameObject> rooms = new List<GameObject>(gen.instantiatedRooms);
 		Assert.Single(rooms.FindAll(r => Data(r).isItemRoom));
 		Assert.Single(rooms.FindAll(r => Data(r).isMiniRoom));
 		Assert.Single(rooms.FindAll(r => Data(r).isBossRoom));
