@@ -102,8 +102,18 @@ public class runTests : world {
 		health h = p.GetComponent<health>();
 		c.starfish = true;
 		driver.Wait(5);
+		// A room left with enemies, as when the player ran from a fight.
+		roomData left = null;
+		foreach (roomData r in (roomData[])Object.FindObjectsOfType(typeof(roomData)))
+			if (!r.isSpawnRoom && r.enemySpawners.Length > 0) left = r;
+		left.cleared.SetActive(true);
+		left.found.SetActive(false);
+		left.enemies = 1;
 		Kill(p);
 		driver.Wait(150);
+		Assert.False(left.cleared.activeSelf);
+		Assert.True(left.found.activeSelf);
+		Assert.Equal(left.enemySpawners.Length, left.enemies);
 		Assert.False(game.Menu.deadMenu);
 		Assert.False(c.starfish);
 		Assert.Equal(1f, Time.timeScale);
