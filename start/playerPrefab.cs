@@ -8,8 +8,11 @@ public static class playerPrefab {
 		return build.Cached("player", () => {
 			GameObject root = build.Obj("Player Prefab");
 			root.tag = "Player";
-			// Its feet 2 below the root: the player stands at the spawn point (0,2,-2.5) on a floor at 0.
-			root.AddComponent<CharacterController>().center = new Vector3(0, -1, 0);
+			// Feet 2 below the root, so the player stands at the spawn point (0,2,-2.5) on a floor at 0;
+			// the camera (at the root) and the shots it spawns start inside the capsule.
+			CharacterController body = root.AddComponent<CharacterController>();
+			body.height = 3;
+			body.center = new Vector3(0, -0.5f, 0);
 			root.AddComponent<AudioSource>();
 			health h = root.AddComponent<health>();
 			h.pussy = true;
