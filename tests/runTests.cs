@@ -149,6 +149,18 @@ public class runTests : world {
 	}
 
 	[Fact]
+	public void RandomLandsOnAnAllowedCharacterAndStarts () {
+		game.ToMenu(prefsFile);
+		driver.Click("Classic");
+		driver.Click("Random");
+		driver.Wait(120);
+		GameObject p = GameObject.Find("Player");
+		Assert.Contains(p.GetComponent<controls>().character, new[] { "Tank", "Gorton", "Dynomite", "Bowie" });
+		Assert.False(game.Menu.characterSelect);
+		NoErrors();
+	}
+
+	[Fact]
 	public void HardcoreAndInfiniteOpenWithTheirAchievements () {
 		game.ToMenu(prefsFile);
 		Assert.False(Shown("Hardcore"));
