@@ -435,19 +435,18 @@ public static class enemyPrefabs {
 		ai.planes = build.Cached("planes", () => {
 			GameObject planes = build.Obj("planes");
 			for (int i = 0; i < 7; i++) {
-				GameObject p = Part(planes, "plane", i * 2 - 6, 2, 0).gameObject;
+				GameObject p = Part(planes, "plane", i * 2 - 6, 1, 0).gameObject;
 				p.transform.localRotation = Quaternion.AngleAxis(i * 51, Vector3.up);
 				p.tag = "Character";
 				build.Body(p, false);
 				Health(p, 15, false);
-				// Hurts what it flies into (each frame, through the player's mercy time).
-				build.Sphere(p, 0.6f);
-				p.AddComponent<damageOnTriggerEnter>().useTrigger = false;
-				p.GetComponent<damageOnTriggerEnter>().noDamageEnemy = true;
+				// Hurts the player it flies into; flies through the rest (the boat too).
+				build.Sphere(p, 0.6f, true);
+				p.AddComponent<damageOnTriggerEnter>().noDamageEnemy = true;
 				planeAI plane = p.AddComponent<planeAI>();
-				// Loops of radius 10 / (150° a second) = 3.8: a plane climbs 5 above its start.
+				// Loops of radius 10 / (180° a second) = 3.2: a plane climbs 4.2 above its start.
 				plane.speed = 10;
-				plane.radius = 150;
+				plane.radius = 180;
 				plane.deadBody = Blank("deadBody");
 				p.AddComponent<arrow>().enabled = false;
 			}
@@ -640,7 +639,7 @@ public static class enemyPrefabs {
 
 	// The plain spider (Skully's, the egg sacs', the casino's): wanders at the player, bites by
 	// being near and dies after a minute.
-	public static GameObject Spider () {
+	static GameObject Spider () {
 		return build.Cached("spider", () => {
 			GameObject go = Enemy("spider", 5, false, true);
 			go.GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.4f, 0.6f);
@@ -855,14 +854,6 @@ public static class enemyPrefabs {
 		FieldInfo dead = ai.GetType().GetField("deadBody");
 		if (dead != null && dead.GetValue(ai) == null) dead.SetValue(ai, Blank("deadBody"));
 		spawnObjectsOnDeath loot = go.AddComponent<spawnObjectsOnDeath>();
-		loot.healthChance = 6;
-		loot.armorChance = 10;
-		loot.bombChance = 8;
-		loot.moneyChance = 3;
-		loot.ammoChance = 5;
-		loot.powerupChance = 25;
-		loot.maxHealth = loot.maxArmor = loot.maxBombs = loot.maxAmmo = 1;
-		loot.maxMoney = 3;
 		itemPrefabs.FillLoot(loot);
 		// Until the items' loot is there, a blank placeholder for each prefab still missing.
 		foreach (FieldInfo f in typeof(spawnObjectsOnDeath).GetFields())

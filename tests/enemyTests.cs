@@ -46,7 +46,7 @@ public class enemyTests : world {
 	// player stands in it, so it shuts and spawns.
 	static roomData Room (string spawner) {
 		GameObject go = build.Obj("Boss Room 1-5 Necromancer");
-		build.Box(go, new Vector3(40, 12, 40), true).center = new Vector3(0, 6, 0);
+		build.Box(go, new Vector3(40, 8, 40), true).center = new Vector3(0, 4, 0);
 		go.AddComponent<AudioSource>();
 		roomData room = go.AddComponent<roomData>();
 		room.canSpawnEnemies = room.spawnedDoors = true;
@@ -58,13 +58,13 @@ public class enemyTests : world {
 			room.door[i].SetActive(false);
 			room.plug[i] = build.Obj("plug", go.transform);
 			room.checks[i] = build.Obj("check", go.transform, new Vector3(0, -100, 0)).transform;
-			Vector3 side = i < 2 ? new Vector3(0, 6, 40 * i - 20) : new Vector3(40 * i - 100, 6, 0);
-			build.Box(build.Obj("wall", go.transform, side), i < 2 ? new Vector3(40, 14, 1) : new Vector3(1, 14, 40));
+			Vector3 side = i < 2 ? new Vector3(0, 4, 40 * i - 20) : new Vector3(40 * i - 100, 4, 0);
+			build.Box(build.Obj("wall", go.transform, side), i < 2 ? new Vector3(40, 8, 1) : new Vector3(1, 8, 40));
 		}
 		room.found = build.Obj("Found", go.transform);
 		room.cleared = build.Obj("cleared", go.transform);
 		build.Box(build.Obj("floor", go.transform, new Vector3(0, -0.5f, 0)), new Vector3(40, 1, 40));
-		build.Box(build.Obj("ceiling", go.transform, new Vector3(0, 12.5f, 0)), new Vector3(40, 1, 40));
+		build.Box(build.Obj("ceiling", go.transform, new Vector3(0, 8.5f, 0)), new Vector3(40, 1, 40));
 		room.enemySpawners = new GameObject[] { build.Obj(spawner, go.transform, new Vector3(0, 1.5f, 6)) };
 		enemyPrefabs.Fill(room);
 		build.Prefab(go);
