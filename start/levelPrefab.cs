@@ -73,8 +73,10 @@ public static class levelPrefab {
 			r.isBossRoom = true;
 			itemPrefabs.Reward(r.gameObject, bosses[i][0]);
 			elevatorScript lift = Elevator("Elevator", r.transform, new Vector3(0, 0, 12));
-			lift.finalBoss = i >= 15;
-			lift.credits = Credits();
+			if (i >= 15) {
+				lift.finalBoss = true;
+				lift.credits = Credits();
+			}
 			GameObject locker = build.Obj("Door Locker", r.transform, new Vector3(0, 0, 12));
 			build.Box(locker, new Vector3(3, 3, 3), true).center = new Vector3(0, 1.5f, 0);
 			locker.AddComponent<doorLocker>().daddy = r;
