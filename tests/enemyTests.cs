@@ -1,80 +1,37 @@
-// Enemies fight and die: each spawner name gives an enemy that acts beside the player, dies through
-// healthMessenger, leaves its body and takes itself (and its minions) off its room's count.
+// Enemies fight and die (issue 8): each spawner name gives an enemy that acts beside the player, dies
+// through healthMessenger, leaves its body and takes itself (and its minions) off its room's count.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class enemyTests : world {
 
-	public static IEnumerable<object[]> Spawners () {
-		foreach (string name in new string[] { "Jim", "Gilead", "Skully", "Baahmba", "Lecter", "Dobee", "Iris", "Gaangus", "Bros",
-			"Banshee", "Hanz", "Acht", "Rustle", "Big B", "Blood Moth", "Khan", "Skortch", "Namenlos", "Warhead", "Greebler",
-			"Poseidon", "Speiga", "Omni", "Dhalia", "Lilith", "Tenchi", "Aurschwip", "Battle Snail", "Aquarius", "Jowls",
-			"Rocket Turtle", "Doctor", "Scubalien", "Adaru", "Daddy", "Mommy" })
-			yield return new object[] { name };
-	}
+	// Every spawner name roomData knows, and the prefab name where it differs.
+	static readonly string[][] spawners = {
+		new[] { "Jim" }, new[] { "Gilead" }, new[] { "Skully" }, new[] { "Baahmba" }, new[] { "Lecter" }, new[] { "Dobee" },
+		new[] { "Iris" }, new[] { "Gaangus" }, new[] { "Bros" }, new[] { "Banshee" }, new[] { "Hanz" }, new[] { "Acht" },
+		new[] { "Rustle" }, new[] { "Big B" }, new[] { "Blood Moth" }, new[] { "Khan" }, new[] { "Skortch" }, new[] { "Namenlos" },
+		new[] { "Warhead" }, new[] { "Greebler" }, new[] { "Poseidon" }, new[] { "Speiga" }, new[] { "Omni" }, new[] { "Dhalia" },
+		new[] { "Lilith" }, new[] { "Tenchi" }, new[] { "Aurschwip", "SS_Aurschwip" }, new[] { "Battle Snail" },
+		new[] { "Aquarius" }, new[] { "Jowls" }, new[] { "Rocket Turtle" }, new[] { "Doctor", "Dethbringahz" },
+		new[] { "Scubalien" }, new[] { "Adaru" }, new[] { "Daddy", "Gorton" }, new[] { "Mommy" }
+	};
 
 	GameObject player;
 
-	// The least the enemies look up: the player, "Menu", "Achievements", "Boss Health" and the
-	// spawn room's generator; the scripts that are not under test are off.
-	void Scene () {
-		build.NewScene();
-		build.Obj("Achievements").AddComponent<achievementData>().enabled = false;
-		build.Obj("Menu").AddComponent<menuScript>().enabled = false;
-		floorGenerator floor = build.Obj("Spawn Room(Clone)").AddComponent<floorGenerator>();
-		floor.enabled = false;
-		floor.level = 1;
-		GameObject bar = build.Obj("Boss Health");
-		bossHealth boss = bar.AddComponent<bossHealth>();
-		boss.myTransform = bar.transform;
-		boss.bar = build.Obj("bar", bar.transform);
-		build.Rend(boss.bar);
-		boss.frame = build.Obj("frame", bar.transform);
-		build.Rend(boss.frame);
-		player = build.Obj("Player", null, new Vector3(-6, 1, -6));
-		player.tag = "Player";
-		player.AddComponent<CharacterController>();
-		player.AddComponent<controls>().enabled = false;
-		health h = player.AddComponent<health>();
-		h.currentHealth = h.maxHealth = 100;
-		h.pussy = true;
-		build.Obj("MainCamera", player.transform, new Vector3(0, 0.8f, 0));
-	}
-
-	// A walled room (the necromancer's name, which its skeletons look up) with one spawner; the
-	// player stands in it, so it shuts and spawns.
-	static roomData Room (string spawner) {
-		GameObject go = build.Obj("Boss Room 1-5 Necromancer");
-		build.Box(go, new Vector3(40, 8, 40), true).center = new Vector3(0, 4, 0);
-		go.AddComponent<AudioSource>();
-		roomData room = go.AddComponent<roomData>();
-		room.canSpawnEnemies = room.spawnedDoors = true;
-		room.door = new GameObject[4];
-		room.plug = new GameObject[4];
-		room.checks = new Transform[4];
-		for (int i = 0; i < 4; i++) {
-			room.door[i] = build.Obj("door", go.transform);
-			room.door[i].SetActive(false);
-			room.plug[i] = build.Obj("plug", go.transform);
-			room.checks[i] = build.Obj("check", go.transform, new Vector3(0, -100, 0)).transform;
-			Vector3 side = i < 2 ? new Vector3(0, 4, 40 * i - 20) : new Vector3(40 * i - 100, 4, 0);
-			build.Box(build.Obj("wall", go.transform, side), i < 2 ? new Vector3(40, 8, 1) : new Vector3(1, 8, 40));
-		}
-		room.found = build.Obj("Found", go.transform);
-		room.cleared = build.Obj("cleared", go.transform);
-		build.Box(build.Obj("floor", go.transform, new Vector3(0, -0.5f, 0)), new Vector3(40, 1, 40));
-		build.Box(build.Obj("ceiling", go.transform, new Vector3(0, 8.5f, 0)), new Vector3(40, 1, 40));
-		room.enemySpawners = new GameObject[] { build.Obj(spawner, go.transform, new Vector3(0, 1.5f, 6)) };
-		enemyPrefabs.Fill(room);
-		build.Prefab(go);
-		return ((GameObject)Object.Instantiate(go, Vector3.zero, Quaternion.identity)).GetComponent<roomData>();
-	}
-
-	static GameObject Spawned () {
-		foreach (GameObject go in Host.RootObjects())
-			if (go.GetComponent<health>() && go.tag == "Character") return go;
-		return null;
+	// A run started through the menu, and one of the start's rooms with these spawners (the
+	// necromancer's name, which its skeletons look up) away from the floor. The player, made
+	// hardy enough to outlive the fight, steps in: the room shuts and spawns.
+	roomData Enter (params string[] names) {
+		player = game.Play(prefsFile);
+		GameObject prefab = build.Prefab(roomPrefabs.Room("Boss Room 1-5 Necromancer", names).gameObject);
+		roomData room = ((GameObject)Object.Instantiate(prefab, new Vector3(0, 0, 1000), Quaternion.identity)).GetComponent<roomData>();
+		room.canSpawnEnemies = true;	// as an emptied neighbour leaves it
+		health h = player.GetComponent<health>();
+		h.currentHealth = h.maxHealth = 1000;
+		player.transform.position = room.transform.position + new Vector3(0, 2, -14);
+		driver.Wait(names.Length + 3);
+		return room;
 	}
 
 	// Every living enemy's health to 0 through its healthMessenger, until the room's count is 0.
@@ -84,44 +41,61 @@ public class enemyTests : world {
 				healthMessenger m = h.GetComponent<healthMessenger>();
 				if (h.tag != "Player" && h.currentHealth > 0 && m) m.takeDamage(h.currentHealth + h.armor + 1);
 			}
-			Host.Step(10);
+			driver.Wait(3);
 		}
 	}
 
-	[Theory]
-	[MemberData(nameof(Spawners))]
-	public void EnemyActsThenDiesOutOfItsRoom (string spawner) {
-		Scene();
-		roomData room = Room(spawner);
-		Host.Step(3);
-		GameObject enemy = Spawned();
-		Assert.NotNull(enemy);
-		Vector3 at = enemy.transform.position;
-		Quaternion facing = enemy.transform.rotation;
-		Host.Step(120);
+	// All of them in one room: each takes damage and acts (moves or turns) with no script throwing,
+	// then all die, and the room's count comes back to 0 and the room opens.
+	[Fact]
+	public void EveryEnemyActsThenDiesOutOfItsRoom () {
+		var names = new List<string>();
+		foreach (string[] s in spawners) names.Add(s[0]);
+		roomData room = Enter(names.ToArray());
+		var enemies = new Dictionary<string, GameObject>();
+		var acted = new Dictionary<string, bool>();
+		var last = new Dictionary<string, Vector3>();
+		foreach (string[] s in spawners) {
+			enemies[s[0]] = GameObject.Find(s[s.Length - 1] + "(Clone)");
+			Assert.True(enemies[s[0]], s[0] + " was not spawned");
+			last[s[0]] = enemies[s[0]].transform.position + enemies[s[0]].transform.forward;
+			acted[s[0]] = false;
+			// Half its health, as the player's shots would take: Speiga turns on the player, the
+			// snail rolls and sets its turrets firing.
+			health h = enemies[s[0]].GetComponent<health>();
+			enemies[s[0]].GetComponent<healthMessenger>().takeDamage(h.maxHealth / 2);
+			Assert.Equal(h.maxHealth / 2, h.currentHealth);
+		}
+		// Greebler, the slowest, waits 1.5 s in the dark before it charges.
+		for (int i = 0; i < 120 && acted.ContainsValue(false); i++) {
+			driver.Wait(1);
+			foreach (string name in names) {
+				if (!enemies[name]) continue;
+				Vector3 pose = enemies[name].transform.position + enemies[name].transform.forward;
+				if ((pose - last[name]).sqrMagnitude > 1e-6f) acted[name] = true;
+				last[name] = pose;
+			}
+		}
 		NoErrors();
-		// Baahmba alone may have blown itself up beside the player by now.
-		if (enemy) Assert.True(enemy.transform.position != at || Quaternion.Angle(enemy.transform.rotation, facing) > 1, spawner + " did not act");
-		else Assert.Equal("Baahmba", spawner);
+		foreach (string name in names) Assert.True(acted[name], name + " did not act");
 		KillAll(room);
-		Host.Step(30);
+		driver.Wait(20);
 		NoErrors();
 		Assert.Equal(0, room.enemies);
 		Assert.True(room.opened);
-		Assert.False(enemy);
-		Assert.True(GameObject.Find("deadBody(Clone)") || GameObject.Find("standDead(Clone)") || GameObject.Find("crouchDead(Clone)") || GameObject.Find("explosion"), spawner + " left no body");
+		foreach (string name in names) Assert.False(enemies[name], name + " is still there");
+		Assert.NotNull(GameObject.Find("deadBody(Clone)"));
+		Assert.True(GameObject.Find("standDead(Clone)") || GameObject.Find("crouchDead(Clone)"));
 	}
 
 	// The battleship adds its seven planes to the room, which stays shut until they are down.
 	[Fact]
 	public void SummonedMinionsKeepTheRoomShut () {
-		Scene();
-		roomData room = Room("Aurschwip");
-		Host.Step(5);
+		roomData room = Enter("Aurschwip");
+		driver.Wait(3);
 		Assert.Equal(8, room.enemies);
-		GameObject boat = GameObject.Find("SS_Aurschwip(Clone)");
-		boat.GetComponent<healthMessenger>().takeDamage(1000);
-		Host.Step(5);
+		GameObject.Find("SS_Aurschwip(Clone)").GetComponent<healthMessenger>().takeDamage(1000);
+		driver.Wait(3);
 		Assert.Equal(7, room.enemies);
 		Assert.False(room.opened);
 		KillAll(room);
@@ -132,18 +106,17 @@ public class enemyTests : world {
 
 	[Fact]
 	public void BossBarShowsAndEmptiesWithTheBoss () {
-		Scene();
-		Room("Hanz");
-		Host.Step(5);
+		Enter("Hanz");
+		driver.Wait(2);
 		bossHealth bar = GameObject.Find("Boss Health").GetComponent<bossHealth>();
 		Assert.Equal(500f, bar.currentHealth);
 		Assert.True(bar.bar.renderer.enabled);
 		healthMessenger hanz = GameObject.Find("Hanz(Clone)").GetComponent<healthMessenger>();
 		hanz.takeDamage(200);
 		Assert.Equal(300f, bar.currentHealth);
-		Host.Step(2);
+		driver.Wait(2);
 		hanz.takeDamage(300);
-		Host.Step(2);
+		driver.Wait(2);
 		Assert.Equal(0f, bar.currentHealth);
 		Assert.False(bar.bar.renderer.enabled);
 		NoErrors();
@@ -152,10 +125,9 @@ public class enemyTests : world {
 	// Gilead sees the player, stands and shoots: its bullets take the player's health.
 	[Fact]
 	public void EnemyBulletHurtsThePlayer () {
-		Scene();
-		Room("Gilead");
-		Host.Step(240);
-		Assert.True(player.GetComponent<health>().currentHealth < 100);
+		Enter("Gilead");
+		driver.Wait(200);
+		Assert.True(player.GetComponent<health>().currentHealth < 1000);
 		Assert.NotNull(GameObject.Find("bullet(Clone)"));
 		NoErrors();
 	}
@@ -163,35 +135,33 @@ public class enemyTests : world {
 	// Lilith shows the fireball in her hand on every throw, not only the first.
 	[Fact]
 	public void LilithShowsHerFireballOnEveryThrow () {
-		Scene();
-		Room("Lilith");
-		Host.Step(3);
+		Enter("Lilith");
 		GameObject fake = GameObject.Find("Lilith(Clone)").transform.FindChild("fakeFireBall").gameObject;
 		int shown = 0;
-		for (int i = 0; i < 900; i++) {
+		for (int i = 0; i < 600 && shown < 2; i++) {
 			bool was = fake.activeSelf;
-			Host.Step();
+			driver.Wait(1);
 			if (!was && fake.activeSelf) shown++;
 		}
-		Assert.True(shown >= 2, "shown " + shown);
+		Assert.Equal(2, shown);
 		NoErrors();
 	}
 
 	// The ghost takes no bullets (no messenger, layer 2, untagged) until the player has the knife.
 	[Fact]
 	public void GhostIsBulletProofUntilThePlayerHasTheKnife () {
-		Scene();
+		player = game.Play(prefsFile);
 		GameObject ghost = (GameObject)Object.Instantiate(enemyPrefabs.Ghost(), new Vector3(0, 0, 6), Quaternion.identity);
-		Host.Step(60);
+		driver.Wait(60);
 		Assert.Null(ghost.GetComponent<healthMessenger>());
 		Assert.Equal(2, ghost.layer);
 		Assert.NotNull(GameObject.Find("homey(Clone)"));
 		player.GetComponent<controls>().knife = true;
-		Host.Step(20);
+		driver.Wait(20);
 		Assert.Equal(11, ghost.layer);
 		Assert.Equal("Character", ghost.tag);
 		ghost.GetComponent<healthMessenger>().takeDamage(400);
-		Host.Step(2);
+		driver.Wait(2);
 		Assert.False(ghost);
 		Assert.NotNull(GameObject.Find("deadBody(Clone)"));
 		NoErrors();
