@@ -180,8 +180,7 @@ public static class itemPrefabs {
 		});
 	}
 
-	// The loot and powerup prefabs that an enemy or prop drops, with the usual odds (one in N; set
-	// other odds after this call).
+	// The loot and powerup prefabs that an enemy or prop drops (the odds are the enemy's).
 	public static void FillLoot (spawnObjectsOnDeath s) {
 		s.health = Loot<addHealth>("Heart");
 		s.armor = Loot<addArmor>("Armor");
@@ -190,22 +189,16 @@ public static class itemPrefabs {
 		s.ammo = Loot<addAmmo>("Ammo");
 		GameObject[] up = Powerups();
 		for (int i = 0; i < up.Length; i++) build.Set(s, powerups[i].Replace("heartofgold", "heartogold"), up[i]);
-		s.healthChance = 6; s.maxHealth = 2;
-		s.armorChance = 10; s.maxArmor = 1;
-		s.bombChance = 8; s.maxBombs = 1;
-		s.moneyChance = 2; s.maxMoney = 5;
-		s.ammoChance = 3; s.maxAmmo = 3;
-		s.powerupChance = 25;
 	}
 
 	// What stands in the item, armory and casino rooms (called by the room prefabs; the room's floor
-	// is at the root's height).
+	// is at the root's height). The wares sit at eye height, to be looked at and bought with "Use".
 	public static void FillItemRoom (GameObject room) {
-		SpawnerIn(room, new Vector3(0, 1.5f, 0), false, false);
+		SpawnerIn(room, new Vector3(0, 2, 0), false, false);
 	}
 
 	public static void FillArmoryRoom (GameObject room) {
-		SpawnerIn(room, new Vector3(0, 1.5f, 0), false, true);
+		SpawnerIn(room, new Vector3(0, 2, 0), false, true);
 	}
 
 	// The slot machine: reels, the lever arm tagged "Lever" (a direct child with the collider), the
@@ -248,7 +241,7 @@ public static class itemPrefabs {
 	// item); Hanz leaves his pistol or his coat (pistolOrCoat); mini rooms roll the blowfish against
 	// a free item (blowfishDetector). boss is the boss spawner's name, null for a mini room.
 	public static GameObject Reward (GameObject room, string boss) {
-		GameObject go = build.Obj("Reward", room.transform, new Vector3(0, 1.5f, 0));
+		GameObject go = build.Obj("Reward", room.transform, new Vector3(0, 1, -6));
 		if (boss == "Hanz") {
 			pistolOrCoat p = go.AddComponent<pistolOrCoat>();
 			p.pistol = Child(go, Weapon("Hanz Pistol"));

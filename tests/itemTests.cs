@@ -1,26 +1,24 @@
-// Items, pickups, the shop and gambling: the jobs through the start's scene, and the rules they rest on
-// (price tags, free items, itemSpawner's look-ups, guns only).
+// Items, pickups, the shop and gambling (issue 9), from a selected character in the start's scene: buying
+// with "Use", weapon swaps, powerups, loot, the lever and the coin of fate; then the rules they rest on
+// (the price tag, free items, itemSpawner's look-ups, guns only).
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class itemTests : world {
-	controls player;
+	controls c;
 
-	// The least the item scripts look up: "Player" (its controls asleep), "Achievements", the GUI anchors.
-	void Stage () {
-		build.NewScene();
-		GameObject p = build.Obj("Player", null, new Vector3(0, 1, 0));
-		p.tag = "Player";
-		p.AddComponent<CharacterController>();
-		health h = p.AddComponent<health>();
-		h.currentHealth = h.maxHealth = 4;
-		player = p.AddComponent<controls>();
-		player.enabled = false;
-		build.Obj("Achievements").AddComponent<achievementData>().enabled = false;
-		build.Obj("GUI ITEM LOCATION", build.Obj("GUI Camera").transform);
-		build.Obj("Audio Source").AddComponent<AudioSource>();
+	GameObject Play () {
+		GameObject p = game.Play(prefsFile);
+		c = p.GetComponent<controls>();
+		driver.Wait(10);	// the select click's short paralysis
+		return p;
 	}
+
+	// Where the player looks, within the 3 units that "Use" reaches.
+	Vector3 Ahead { get { return c.cam.transform.position + c.cam.transform.forward * 2; } }
+
+	static achievementData Cheevos { get { return GameObject.Find("Achievements").GetComponent<achievementData>(); } }
 
 	static GameObject Prefab (string field) {
 		return (GameObject)typeof(itemSpawner).GetField(field).GetValue(itemPrefabs.Spawner().GetComponent<itemSpawner>());
@@ -36,146 +34,233 @@ public class itemTests : world {
 		return item.transform.FindChild("Text").GetComponent<TextMesh>().text;
 	}
 
+	static itemPickup[] Items () {
+		return (itemPickup[])Object.FindObjectsOfType(typeof(itemPickup));
+	}
+
+	// ---- The jobs ----
+
+	[Fact]
+	public void UseBuysTheItemLookedAtForItsPrice () {
+		Play();
+		itemPickup hook = Spawn("hook", Ahead);
+		driver.Wait(1);
+		c.money = 150;
+		float damage = c.damage;
+		driver.Run("Use");
+		driver.Wait(1);
+		Assert.True(hook == null);
+		Assert.Equal(0, c.money);
+		Assert.True(c.hook);
+		Assert.True(Cheevos.hook);
+		Assert.Equal(damage + 0.15f, c.damage, 3);
+		Assert.Equal("Hook", GameObject.Find("Item Name(Clone)").GetComponent<TextMesh>().text);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TooPoorAPlayerLeavesTheItem () {
+		Play();
+		itemPickup hook = Spawn("hook", Ahead);
+		driver.Wait(1);
+		c.money = 149;
+		driver.Run("Use");
+		driver.Wait(1);
+		Assert.False(hook == null);
+		Assert.Equal(149, c.money);
+		Assert.False(c.hook);
+		Assert.False(Cheevos.hook);
+		NoErrors();
+	}
+
+	[Fact]
+	public void BoughtGunSwapsAndLeavesTheOldOneFree () {
+		Play();
+		string old = c.myGun;
+		Spawn("crossbow", Ahead);
+		driver.Wait(1);
+		c.money = 125;
+		driver.Run("Use");
+		driver.Wait(1);
+		Assert.Equal("Crossbow", c.myGun);
+		Assert.Equal(0, c.money);
+		Assert.True(c.crossbow.gameObject.activeSelf);
+		itemPickup dropped = GameObject.Find(old + "(Clone)").GetComponent<itemPickup>();
+		Assert.True(dropped.free);
+		Assert.Equal("Item", dropped.tag);
+		NoErrors();
+	}
+
+	[Fact]
+	public void UsedPowerupReplacesTheHeldOneWhichDrops () {
+		Play();
+		Object.Instantiate(Prefab("hook").GetComponent<itemPickup>().assault, Ahead, Quaternion.identity);
+		driver.Wait(1);
+		c.currentPowerup = "Slowmo";
+		driver.Run("Use");
+		driver.Wait(1);
+		Assert.Equal("Assault", c.currentPowerup);
+		Assert.True(c.ASSAULT.gameObject.activeSelf);
+		Assert.Null(GameObject.Find("assault Powerup(Clone)"));
+		Assert.NotNull(GameObject.Find("slowmo Powerup(Clone)"));
+		NoErrors();
+	}
+
+	// A loot drop by the dead one's rolls (one in 1: always), pulled in by the magnet and touched.
+	[Fact]
+	public void DroppedLootTouchedAddsItsAmount () {
+		GameObject p = Play();
+		health h = p.GetComponent<health>();
+		h.currentHealth = h.maxHealth - 1;
+		GameObject dead = build.Obj("Dead One", null, p.transform.position + p.transform.forward * 3);
+		spawnObjectsOnDeath drops = dead.AddComponent<spawnObjectsOnDeath>();
+		itemPrefabs.FillLoot(drops);
+		drops.healthChance = drops.armorChance = drops.bombChance = drops.moneyChance = drops.ammoChance = 1;
+		drops.maxHealth = drops.maxArmor = drops.maxBombs = drops.maxMoney = drops.maxAmmo = 1;
+		drops.powerupChance = 1000000;
+		driver.Wait(1);
+		float armor = h.armor, super = c.superCharge;
+		int bombs = c.bombs, money = c.money;
+		Object.Destroy(dead);
+		driver.Wait(60);
+		Assert.Equal(h.maxHealth, h.currentHealth);
+		Assert.Equal(armor + 1, h.armor);
+		Assert.Equal(bombs + 1, c.bombs);
+		Assert.Equal(money + 1, c.money);
+		Assert.Equal(super + 5, c.superCharge);
+		Assert.Empty(Object.FindObjectsOfType(typeof(addMoney)));
+		NoErrors();
+	}
+
+	// "Use" on the lever: $10, the reels spin and stop on faces.
+	[Fact]
+	public void LeverPullTakesTenDollarsAndTheReelsStop () {
+		Play();
+		GameObject room = build.Obj("Casino", null, Ahead - new Vector3(1.25f, 1.75f, 3.25f));
+		itemPrefabs.FillCasinoRoom(room);
+		oneArmedBandit bandit = room.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>();
+		driver.Wait(1);
+		c.money = 15;
+		driver.Run("Use");
+		Assert.Equal(5, c.money);
+		Assert.True(bandit.speed > 0);
+		Assert.Equal("Untagged", bandit.arm.tag);
+		for (int i = 0; i < 400 && bandit.speed > 0; i++) driver.Wait(1);
+		foreach (int face in bandit.side) Assert.Contains(face, new int[] { 0, 90, 180, 270 });
+		NoErrors();
+	}
+
+	// Heads: every stat up; tails: 3 max health down.
+	[Fact]
+	public void CoinOfFateLandsAndRaisesOrLowersStats () {
+		GameObject p = Play();
+		float max = p.GetComponent<health>().maxHealth;
+		Spawn("coinOfate", p.transform.position, true);
+		driver.Wait(2);
+		Assert.True(c.coinOfate);
+		coinofFate coin = ((coinofFate[])Object.FindObjectsOfType(typeof(coinofFate)))[0];
+		for (int i = 0; i < 600 && coin != null; i++) driver.Wait(1);
+		Assert.True(coin == null);
+		float now = p.GetComponent<health>().maxHealth;
+		Assert.True(now == max + 2 || now == max - 3, "max health " + now);
+		NoErrors();
+	}
+
+	// ---- The rules ----
+
 	[Fact]
 	public void PriceIsTheNumberAfterTheLastDollarSign () {
-		Stage();
-		itemPickup hook = Spawn("hook", new Vector3(0, 1, 10));
-		Host.Step();
+		Play();
+		itemPickup hook = Spawn("hook", new Vector3(0, 2, 10));
+		driver.Wait(1);
 		Assert.Equal("Hook", hook.getName());
-		player.money = 149;
-		hook.pickUp(player.money, 4);
-		Host.Step();
-		Assert.False(player.hook);
-		Assert.Equal(149, player.money);
+		c.money = 149;
+		hook.pickUp(c.money, 4);
+		driver.Wait(1);
+		Assert.False(c.hook);
+		Assert.Equal(149, c.money);
 		hook.halfOff();
 		Assert.EndsWith("$75", Tag(hook));
-		hook.pickUp(player.money, 4);
-		Host.Step();
-		Assert.True(player.hook);
-		Assert.Equal(74, player.money);
+		hook.pickUp(c.money, 4);
+		driver.Wait(1);
+		Assert.True(c.hook);
+		Assert.Equal(74, c.money);
 		Assert.True(hook == null);
 		NoErrors();
 	}
 
 	[Fact]
 	public void BloodyDoubloonPricesItemsInHealth () {
-		Stage();
-		player.bloodydoubloon = true;
-		itemPickup hook = Spawn("hook", new Vector3(0, 1, 10));
-		Host.Step();
+		GameObject p = Play();
+		health h = p.GetComponent<health>();
+		c.bloodydoubloon = true;
+		itemPickup hook = Spawn("hook", new Vector3(0, 2, 10));
+		driver.Wait(1);
 		Assert.EndsWith("H 2", Tag(hook));
 		Assert.Equal("Hook", hook.getName());
-		hook.pickUp(0, 1);
-		Host.Step();
-		Assert.False(player.hook);
-		hook.pickUp(0, 4);
-		Host.Step();
-		Assert.True(player.hook);
-		Assert.Equal(2f, player.GetComponent<health>().currentHealth);
+		hook.pickUp(c.money, 1);
+		driver.Wait(1);
+		Assert.False(c.hook);
+		float before = h.currentHealth;
+		hook.pickUp(0, (int)before);
+		driver.Wait(1);
+		Assert.True(c.hook);
+		Assert.Equal(before - 2, h.currentHealth);
 		NoErrors();
 	}
 
 	[Fact]
 	public void FreeItemIsTakenOnTouchAtNoCost () {
-		Stage();
-		itemPickup hook = Spawn("hook", new Vector3(0, 1, 0), true);
-		Host.Step(2);
-		Assert.True(player.hook);
-		Assert.Equal(0, player.money);
+		GameObject p = Play();
+		int money = c.money;
+		itemPickup hook = Spawn("hook", p.transform.position, true);
+		driver.Wait(2);
+		Assert.True(c.hook);
+		Assert.Equal(money, c.money);
 		Assert.True(hook == null);
-		Assert.Equal("Hook", GameObject.Find("Item Name(Clone)").GetComponent<TextMesh>().text);
 		Assert.NotNull(GameObject.Find("ITEM"));
 		NoErrors();
 	}
 
-	// Named items never repeat: not the one the player holds, not one already in the scene.
+	// Named items never repeat: not one the player holds, not one already in the scene.
 	[Fact]
 	public void SpawnerSkipsHeldAndPresentItems () {
-		Stage();
-		player.bubbleGum = true;
+		Play();
+		c.bubbleGum = true;
 		Spawn("hook", new Vector3(0, -50, 0));
-		for (int i = 0; i < 40; i++) Object.Instantiate(itemPrefabs.Spawner(), new Vector3(i * 3, 1, 20), Quaternion.identity);
-		Host.Step();
+		int before = Items().Length;
+		for (int i = 0; i < 40; i++) Object.Instantiate(itemPrefabs.Spawner(), new Vector3(i * 3 - 60, 2, 60), Quaternion.identity);
+		driver.Wait(1);
 		var seen = new HashSet<string>();
-		foreach (itemPickup item in (itemPickup[])Object.FindObjectsOfType(typeof(itemPickup))) {
+		foreach (itemPickup item in Items()) {
 			string name = item.name;
 			Assert.NotEqual("gumPrefab(Clone)", name);
 			if (name.Contains("Prefab(Clone)") && !name.StartsWith("armors") && !name.StartsWith("bombs") && !name.StartsWith("healths")
 				&& !name.StartsWith("mystery") && !name.StartsWith("holywater") && !name.StartsWith("tar") && !name.StartsWith("powerofgods"))
 				Assert.True(seen.Add(name), name + " twice");
 		}
-		Assert.Equal(41, ((itemPickup[])Object.FindObjectsOfType(typeof(itemPickup))).Length);
+		Assert.Equal(before + 40, Items().Length);
 		NoErrors();
 	}
 
 	[Fact]
 	public void GunsOnlySpawnerRollsGunsNotTheHeldOnes () {
-		Stage();
-		player.myGun = "Shotgun";
-		player.myAltGun = "Cannon";
-		GameObject room = build.Obj("Armory");
+		Play();
+		int before = Items().Length;
+		GameObject room = build.Obj("Armory", null, new Vector3(0, 0, 60));
 		for (int i = 0; i < 10; i++) itemPrefabs.FillArmoryRoom(room);
-		Host.Step();
+		driver.Wait(1);
 		var seen = new HashSet<string>();
-		foreach (itemPickup item in (itemPickup[])Object.FindObjectsOfType(typeof(itemPickup))) {
+		foreach (itemPickup item in Items()) {
+			if (item.transform.position.z != 60) continue;
 			Assert.False(item.free);
 			Assert.Null(item.GetComponent<SphereCollider>());
 			Assert.True(seen.Add(item.name), item.name + " twice");
-			Assert.NotEqual("Shotgun(Clone)", item.name);
-			Assert.NotEqual("Cannon(Clone)", item.name);
+			Assert.NotEqual(c.myGun + "(Clone)", item.name);
+			Assert.NotEqual(c.myAltGun + "(Clone)", item.name);
 		}
 		Assert.Equal(10, seen.Count);
-		NoErrors();
-	}
-
-	[Fact]
-	public void TouchedLootAddsItsAmount () {
-		Stage();
-		GameObject dropper = build.Obj("Dropper");
-		dropper.SetActive(false);
-		spawnObjectsOnDeath drops = dropper.AddComponent<spawnObjectsOnDeath>();
-		itemPrefabs.FillLoot(drops);
-		player.GetComponent<health>().currentHealth = 2;
-		player.maxSuperCharge = 100;
-		foreach (GameObject loot in new GameObject[] { drops.health, drops.armor, drops.bomb, drops.money, drops.ammo })
-			Object.Instantiate(loot, player.transform.position, Quaternion.identity);
-		Host.Step(2);
-		Assert.Equal(3f, player.GetComponent<health>().currentHealth);
-		Assert.Equal(1f, player.GetComponent<health>().armor);
-		Assert.Equal(2, player.bombs);
-		Assert.Equal(1, player.money);
-		Assert.Equal(5f, player.superCharge);
-		Assert.Empty(Object.FindObjectsOfType(typeof(addHealth)));
-		NoErrors();
-	}
-
-	[Fact]
-	public void PulledLeverSpinsTheReelsUntilTheyStopOnFaces () {
-		Stage();
-		GameObject room = build.Obj("Casino");
-		itemPrefabs.FillCasinoRoom(room);
-		oneArmedBandit bandit = room.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>();
-		Host.Step();
-		bandit.gamble();
-		Assert.Equal("Untagged", bandit.arm.tag);
-		for (int i = 0; i < 360 && bandit.speed > 0; i++) Host.Step();
-		Assert.True(bandit.speed <= 0);
-		foreach (int face in bandit.side) Assert.Contains(face, new int[] { 0, 90, 180, 270 });
-		NoErrors();
-	}
-
-	[Fact]
-	public void CoinOfFateLandsAndChangesStats () {
-		Stage();
-		build.Box(build.Obj("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(40, 1, 40));
-		Spawn("coinOfate", new Vector3(0, 1, 0), true);
-		Host.Step(2);
-		Assert.True(player.coinOfate);
-		coinofFate coin = ((coinofFate[])Object.FindObjectsOfType(typeof(coinofFate)))[0];
-		Host.Step(600);
-		Assert.True(coin == null);
-		float max = player.GetComponent<health>().maxHealth;
-		Assert.True(max == 6 || max == 1, "max health " + max);
+		Assert.Equal(before + 10, Items().Length);
 		NoErrors();
 	}
 }
