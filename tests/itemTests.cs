@@ -263,4 +263,40 @@ public class itemTests : world {
 		Assert.Equal(before + 10, Items().Length);
 		NoErrors();
 	}
+
+	// A cleared room's reward: Hanz leaves his pistol or his coat; another boss its drop and, without
+	// "Heavy hitter", a free item instead of the trident.
+	[Fact]
+	public void RewardRollsOneOfItsPrizes () {
+		Play();
+		GameObject hanz = itemPrefabs.Reward(build.Obj("Hanz Room", null, new Vector3(0, 0, 60)), "Hanz");
+		GameObject dobee = itemPrefabs.Reward(build.Obj("Dobee Room", null, new Vector3(0, 0, 90)), "Dobee");
+		driver.Wait(1);
+		hanz.SetActive(true);
+		dobee.SetActive(true);
+		driver.Wait(2);
+		Assert.Equal(1, hanz.transform.childCount);
+		Assert.True(hanz.transform.GetChild(0).GetComponent<itemPickup>().free);
+		Assert.Null(dobee.transform.FindChild("Trident"));
+		Assert.NotNull(dobee.transform.FindChild("Dobee's Blubber"));
+		Assert.Contains(Items(), i => i.free && (i.transform.position - dobee.transform.position).magnitude < 0.1f);
+		NoErrors();
+	}
+
+	// Shot down, the barrel explodes: the blast hurts what stands by (the player a flat 1).
+	[Fact]
+	public void BarrelExplodesWhenItsHealthIsGone () {
+		GameObject p = Play();
+		GameObject barrel = itemPrefabs.Barrel(build.Obj("Barrel Room", null, p.transform.position + new Vector3(0, -1.25f, 3)), Vector3.zero);
+		driver.Wait(2);
+		Assert.NotNull(barrel.transform.FindChild("Code and stuff/Flame(Clone)"));
+		health h = p.GetComponent<health>();
+		float hp = h.currentHealth + h.armor;
+		barrel.GetComponent<healthMessenger>().takeDamage(5);
+		driver.Wait(2);
+		Assert.True(barrel == null);
+		Assert.NotNull(GameObject.Find("Barrel Explosion(Clone)"));
+		Assert.Equal(hp - 1, h.currentHealth + h.armor);
+		NoErrors();
+	}
 }
