@@ -102,8 +102,18 @@ public class runTests : world {
 		health h = p.GetComponent<health>();
 		c.starfish = true;
 		driver.Wait(5);
+		// A room left with enemies, as when the player ran from a fight.
+		roomData left = null;
+		foreach (roomData r in (roomData[])Object.FindObjectsOfType(typeof(roomData)))
+			if (!r.isSpawnRoom && r.enemySpawners.Length > 0) left = r;
+		left.cleared.SetActive(true);
+		left.found.SetActive(false);
+		left.enemies = 1;
 		Kill(p);
 		driver.Wait(150);
+		Assert.False(left.cleared.activeSelf);
+		Assert.True(left.found.activeSelf);
+		Assert.Equal(left.enemySpawners.Length, left.enemies);
 		Assert.False(game.Menu.deadMenu);
 		Assert.False(c.starfish);
 		Assert.Equal(1f, Time.timeScale);
@@ -135,6 +145,18 @@ public class runTests : world {
 		Earn("untouchable", "bigManOnCampus");
 		Assert.Equal("Bouncer", game.Play(prefsFile, 0).GetComponent<controls>().character);
 		Assert.Equal("Gilead", game.Play(prefsFile, 6).GetComponent<controls>().character);
+		NoErrors();
+	}
+
+	[Fact]
+	public void RandomLandsOnAnAllowedCharacterAndStarts () {
+		game.ToMenu(prefsFile);
+		driver.Click("Classic");
+		driver.Click("Random");
+		driver.Wait(120);
+		GameObject p = GameObject.Find("Player");
+		Assert.Contains(p.GetComponent<controls>().character, new[] { "Tank", "Gorton", "Dynomite", "Bowie" });
+		Assert.False(game.Menu.characterSelect);
 		NoErrors();
 	}
 
