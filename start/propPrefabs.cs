@@ -29,7 +29,7 @@ public static class propPrefabs {
 		props.AddComponent<distanceKiller>();
 		if (index == 0 || index == 3) Lava(props.transform);
 		if (index == 1 || index == 4) for (int i = -1; i <= 1; i++) Pendulum(props.transform, new Vector3(i * 6, 9, 0), 60 - i * 20);
-		if (index == 2 || index == 3) for (int i = -1; i <= 1; i += 2) ArrowTrap(props.transform, new Vector3(-11, 1, i * 5), i + 1f);
+		if (index == 2 || index == 3) for (int i = -1; i <= 1; i += 2) ArrowTrap(props.transform, new Vector3(-20, 1, i * 5), i + 1f);
 		if (index == 4) for (int i = 1; i <= 4; i++) Blade(props.transform, "Blade " + i).AddComponent<randomizeRadius>().index = i;
 	}
 

@@ -5,82 +5,111 @@ using Xunit;
 
 public class achievementTests : world {
 
-	// A run: the scene's "Achievements" and "GUI Camera", started.
-	achievementData Run () {
-		Host.Reset(prefsFile);
-		achievementService.unlocked.Clear();
-		build.NewScene();
-		build.Obj("GUI Camera");
-		achievementData a = build.Obj("Achievements").AddComponent<achievementData>();
-		propPrefabs.FillAchievements(a);
-		Host.Step();
-		return a;
-	}
-
 	static GameObject Popup () {
 		return GameObject.Find("Popup(Clone)");
 	}
 
+	static achievementData Cheevos () {
+		return GameObject.Find("Achievements").GetComponent<achievementData>();
+	}
+
+	// Every enemy's health to 0 through its healthMessenger, as a bomb's blast would.
+	static void KillAll (roomData room) {
+		for (int round = 0; round < 30 && room.enemies > 0; round++) {
+			foreach (health h in (health[])Object.FindObjectsOfType(typeof(health))) {
+				healthMessenger m = h.GetComponent<healthMessenger>();
+				if (h.tag != "Player" && h.currentHealth > 0 && m) m.takeDamage(h.currentHealth + h.armor + 1, 0, true);
+			}
+			driver.Wait(10);
+		}
+	}
+
+	// A room next to the spawn room, cleared without firing and without a hit: "Good Start" shows
+	// (and "Pacifist" waits behind it), both are saved, and the next run shows them as unlocked.
 	[Fact]
-	public void EarnedOneIsAnnouncedReportedSavedAndLoadedNextRun () {
-		achievementData a = Run();
-		a.pacifist = true;
-		Host.Step();
+	public void ClearedRoomIsAnnouncedReportedSavedAndShownNextRun () {
+		achievementService.unlocked.Clear();
+		GameObject p = game.Play(prefsFile);
+		driver.Wait(60);
+		floorGenerator gen = GameObject.Find("Spawn Room(Clone)").GetComponent<floorGenerator>();
+		roomData room = gen.instantiatedRooms.Find(r => r.name.StartsWith("Room ")).GetComponent<roomData>();
+		p.transform.position = room.transform.position + new Vector3(0, 1, 0);
+		for (int i = 0; i < 60 && !room.spawnedEnemies; i++) driver.Wait(1);
+		Assert.True(room.spawnedEnemies);
+		Assert.Null(Popup());
+		KillAll(room);
+		driver.Wait(5);
+		achievementData a = Cheevos();
+		Assert.True(a.goodStart && a.pacifist);
 		GameObject popup = Popup();
 		Assert.Same(GameObject.Find("GUI Camera").transform, popup.transform.parent);
-		Assert.Same(a.pacifistTex, popup.renderer.material.mainTexture);
-		Assert.Contains("pacifist", achievementService.unlocked);
-		Assert.Contains("int\tpacifist\t1", File.ReadAllLines(prefsFile));
+		Assert.Same(a.goodStartTex, popup.renderer.material.mainTexture);
+		Assert.Contains("goodstart", achievementService.unlocked);
+		string[] saved = File.ReadAllLines(prefsFile);
+		Assert.Contains("int\tgoodStart\t1", saved);
+		Assert.Contains("int\tpacifist\t1", saved);
 		NoErrors();
 
-		a = Run();
-		Assert.True(a.pacifist);
+		achievementService.unlocked.Clear();
+		menuScript m = game.ToMenu(prefsFile);
+		Assert.True(Cheevos().goodStart && Cheevos().pacifist);
 		Assert.Contains("pacifist", achievementService.unlocked);
+		driver.Click("5 Unlocks");
+		Assert.Same(m.goodStartGot, m.goodStart.sharedMaterial.mainTexture);
+		Assert.Same(m.pacifistGot, m.pacifist.sharedMaterial.mainTexture);
 		NoErrors();
 	}
 
-	// The combined ones follow their parts; a saved flag is not announced again on load.
+	// A run's "Achievements" and "GUI Camera", started on the main menu.
+	achievementData Menu () {
+		achievementService.unlocked.Clear();
+		game.ToMenu(prefsFile);
+		return Cheevos();
+	}
+
+	// The combined ones follow their parts.
 	[Fact]
 	public void CombinedOnesFollowTheirParts () {
-		achievementData a = Run();
+		achievementData a = Menu();
 		a.jims = 1000;
 		a.hardcoreWins = 9;
 		a.crossbow = a.sickle = a.shotgun = a.m14 = a.rocketlauncher = a.grenadelauncher = a.trident = a.gileadsgun = true;
 		a.lazershotty = a.flakCannon = a.blowfishgun = a.laserrifle = a.tenchisword = a.hanzPistol = a.cannon = true;
-		Host.Step();
+		driver.Wait(1);
 		Assert.True(a.genocidal);
 		Assert.False(a.seriousPlayer);
 		Assert.False(a.oneManArmory);
 		a.blackHoleGun = true;
 		a.hardcoreWins = 10;
-		Host.Step();
+		driver.Wait(1);
 		Assert.True(a.oneManArmory);
 		Assert.True(a.seriousPlayer);
 		NoErrors();
 	}
 
 	[Fact]
-	public void SavedOneIsNotAnnouncedAgainOnLoad () {
+	public void SavedOneIsReportedButNotAnnouncedAgainOnLoad () {
 		File.WriteAllLines(prefsFile, new[] { "int\tvictory\t1" });
-		achievementData a = Run();
-		Host.Step(5);
+		achievementData a = Menu();
+		driver.Wait(5);
 		Assert.True(a.victory);
 		Assert.Null(Popup());
 		Assert.Contains("victory", achievementService.unlocked);
 		NoErrors();
 	}
 
-	// objectHider on the popup: it stays its life, then is sent away.
+	// objectHider on the popup: in play it stays its life, then is sent away.
 	[Fact]
 	public void PopupLeavesAfterItsLife () {
-		achievementData a = Run();
+		game.Play(prefsFile);
+		achievementData a = Cheevos();
 		a.goodStart = true;
-		Host.Step();
+		driver.Wait(1);
 		GameObject popup = Popup();
 		Vector3 shown = popup.transform.position;
-		Host.Step((int)(popup.GetComponent<objectHider>().life * 60) - 5);
+		driver.Wait((int)(popup.GetComponent<objectHider>().life * 60) - 5);
 		Assert.Equal(shown, popup.transform.position);
-		Host.Step(10);
+		driver.Wait(10);
 		Assert.Equal(new Vector3(-1000, -1000, -1000), popup.transform.position);
 		NoErrors();
 	}

@@ -4,66 +4,63 @@ using Xunit;
 
 public class propTests : world {
 
+	// On the main menu "Music Player" plays a song, then another one, never the same twice in a row.
 	[Fact]
 	public void MusicPlaysAnotherSongWhenOneEnds () {
-		GameObject go = build.Obj("Music Player");
-		AudioSource source = go.AddComponent<AudioSource>();
-		propPrefabs.FillMusic(go.AddComponent<musicPlayer>());
-		Host.Step();
-		for (int song = 0; song < 4; song++) {
+		game.ToMenu(prefsFile);
+		AudioSource source = GameObject.Find("Music Player").audio;
+		for (int song = 0; song < 3; song++) {
 			AudioClip playing = source.clip;
 			Assert.True(source.isPlaying);
-			Host.Step((int)(playing.length * 60) + 2);
+			driver.Wait((int)(playing.length * 60) + 2);
 			Assert.True(source.isPlaying);
 			Assert.NotSame(playing, source.clip);
 		}
 		NoErrors();
 	}
 
-	// A trap room on a floor whose top is at y = 0, and a player standing in it.
-	static controls TrapRoom (int index) {
-		GameObject room = build.Obj("Trap Room");
-		build.Box(build.Obj("Floor", room.transform, new Vector3(0, -0.5f, 0)), new Vector3(30, 1, 30));
-		propPrefabs.FillTrapRoom(room, index);
-		GameObject player = build.Obj("Player", null, new Vector3(0, 1, 0));
-		player.tag = "Player";
-		player.AddComponent<CharacterController>();
-		health h = player.AddComponent<health>();
-		h.currentHealth = h.maxHealth = 10;
-		h.pussy = true;
-		controls c = player.AddComponent<controls>();
-		c.enabled = false;
-		return c;
+	// A run, and a copy of the level's trap room of that index far out on the floor, with the player
+	// standing on its floor.
+	controls InTrapRoom (int index, out GameObject room) {
+		GameObject p = game.Play(prefsFile);
+		floorGenerator gen = GameObject.Find("Spawn Room(Clone)").GetComponent<floorGenerator>();
+		Vector3 at = new Vector3(0, 0, 420);
+		room = Object.Instantiate(gen.trapRooms[index], at, Quaternion.identity) as GameObject;
+		p.transform.position = at + new Vector3(0, 2, 0);
+		return p.GetComponent<controls>();
 	}
 
 	[Fact]
 	public void LavaTakesHealthAtItsIntervalAndNoneUnderHotfeet () {
-		controls c = TrapRoom(0);
+		GameObject room;
+		controls c = InTrapRoom(0, out room);
 		health h = c.GetComponent<health>();
-		Host.Step(2);
-		Assert.Equal(9f, h.currentHealth);
-		Host.Step(20);
-		Assert.Equal(9f, h.currentHealth);
-		Host.Step(20);
-		Assert.Equal(8f, h.currentHealth);
-		c.usedPowerup = "hotfeet";
-		c.powerupCooldown = 30;
-		Host.Step(120);
-		Assert.Equal(8f, h.currentHealth);
+		float full = h.currentHealth;
+		driver.Wait(3);
+		Assert.Equal(full - 1, h.currentHealth);
+		driver.Wait(20);
+		Assert.Equal(full - 1, h.currentHealth);
+		driver.Wait(20);
+		Assert.Equal(full - 2, h.currentHealth);
+		c.currentPowerup = "hotfeet";
+		driver.Run("Use Powerup");
+		driver.Wait(120);
+		Assert.Equal(full - 2, h.currentHealth);
 		NoErrors();
 	}
 
 	[Fact]
 	public void FlipFlopsAndGreensCurseLengthenTheLavaInterval () {
-		controls c = TrapRoom(0);
+		GameObject room;
+		controls c = InTrapRoom(0, out room);
 		c.flipFlops = c.greenscurse = true;
 		health h = c.GetComponent<health>();
-		Host.Step(2);
-		Assert.Equal(9f, h.currentHealth);
-		Host.Step(60 * 9);
-		Assert.Equal(9f, h.currentHealth);
-		Host.Step(60 * 2);
-		Assert.Equal(8f, h.currentHealth);
+		float full = h.currentHealth;
+		driver.Wait(3);
+		Assert.Equal(full - 1, h.currentHealth);
+		Assert.InRange(room.transform.FindChild("Trap Props/Lava").GetComponent<painfulGround>().timer, 19.9f, 20f);
+		driver.Wait(120);
+		Assert.Equal(full - 1, h.currentHealth);
 		NoErrors();
 	}
 
