@@ -853,11 +853,7 @@ public static class enemyPrefabs {
 	static GameObject Done (GameObject go, MonoBehaviour ai) {
 		FieldInfo dead = ai.GetType().GetField("deadBody");
 		if (dead != null && dead.GetValue(ai) == null) dead.SetValue(ai, Blank("deadBody"));
-		spawnObjectsOnDeath loot = go.AddComponent<spawnObjectsOnDeath>();
-		itemPrefabs.FillLoot(loot);
-		// Until the items' loot is there, a blank placeholder for each prefab still missing.
-		foreach (FieldInfo f in typeof(spawnObjectsOnDeath).GetFields())
-			if (f.FieldType == typeof(GameObject) && f.GetValue(loot) == null) f.SetValue(loot, Blank("loot"));
+		itemPrefabs.FillLoot(go.AddComponent<spawnObjectsOnDeath>());
 		Finish(go, Layer);
 		return build.Prefab(go);
 	}
