@@ -122,14 +122,15 @@ public class elevatorTests : world {
 		GameObject lift = Room(gen, r => r.isBossRoom).transform.FindChild("Elevator").gameObject;
 		Assert.True(lift.GetComponent<elevatorScript>().finalBoss);
 		Player.transform.position = lift.transform.position + new Vector3(0, 2, 0);
-		driver.Wait(5 * 60 + 5);
-		Assert.Equal("You (didn't really) win!", GameObject.Find("Credits Victory Text").GetComponent<TextMesh>().text);
-		Assert.Equal(1, PlayerPrefs.GetInt("gottaGoFast", 0));
-		Assert.False(Player.GetComponent<controls>().enabled);
+		// 5 s in the elevator, then the 104 s of credits, at 0.25 s a frame.
 		float step = Host.frameTime;
 		try {
-			Host.frameTime = 0.5f;
-			driver.Wait(210);
+			Host.frameTime = 0.25f;
+			driver.Wait(24);
+			Assert.Equal("You (didn't really) win!", GameObject.Find("Credits Victory Text").GetComponent<TextMesh>().text);
+			Assert.Equal(1, PlayerPrefs.GetInt("gottaGoFast", 0));
+			Assert.False(Player.GetComponent<controls>().enabled);
+			driver.Wait(420);
 		} finally {
 			Host.frameTime = step;
 		}
