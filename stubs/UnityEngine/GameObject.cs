@@ -9,6 +9,7 @@ namespace UnityEngine {
 		internal bool activeFlag = true;
 		internal bool pendingDestroy;	// waiting for its Destroy: no longer found
 		internal bool isAsset;			// a prefab: not in the scene
+		internal int bornFrame = World.frame;	// made during this frame: in physics from the next step, after its Start
 		Transform myTransform;
 		string myTag = "Untagged";
 		int myLayer;

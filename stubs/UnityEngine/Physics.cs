@@ -383,7 +383,8 @@ namespace UnityEngine {
 			Dispatch();
 		}
 
-		// Every taking-part collider with its box, and every taking-part rigidbody.
+		// Every taking-part collider with its box, and every taking-part rigidbody. An object made
+		// during this frame joins the next step, after its Start, as in Unity.
 		static void Gather () {
 			entryCount = 0;
 			solidCount = 0;
@@ -393,7 +394,7 @@ namespace UnityEngine {
 			Memo memo = new Memo();
 			for (int i = 0; i < objects.Count; i++) {
 				GameObject go = objects[i];
-				if (!go.Live) continue;
+				if (!go.Live || go.bornFrame == World.frame) continue;
 				List<Component> comps = go.components;
 				int active = 0;		// 0 unknown, 1 yes, -1 no
 				Vector3 pos = Vector3.zero, scl = Vector3.zero;

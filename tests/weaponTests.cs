@@ -1,0 +1,211 @@
+// The player's jobs through controls.cs, from a character picked in the start's menu: moving and
+// looking, every main and alt gun, bombs, powerups and use; then the rules they rest on (fire-rate
+// timers, charges, the damage controls puts on a projectile).
+using UnityEngine;
+using Xunit;
+
+public class weaponTests : world {
+	controls c;
+
+	// Dynomite (grenade launcher, Tenchi Sword, 25 bombs) unless asked otherwise, standing in the spawn room.
+	controls Play (int character = 3) {
+		c = game.Play(prefsFile, character).GetComponent<controls>();
+		driver.Wait(20);
+		Assert.True(c.enabled);
+		return c;
+	}
+
+	// Puts the prefab on the floor 1.5 ahead.
+	GameObject Ahead (GameObject prefab) {
+		Vector3 at = c.transform.position + new Vector3(0, -2 + prefab.GetComponent<Collider>().bounds.extents.y, 1.5f);
+		return (GameObject)Object.Instantiate(prefab, at, Quaternion.identity);
+	}
+
+	// Looks down at the prefab put ahead, runs the input, looks up again.
+	void LookDownAt (GameObject prefab, string input) {
+		Ahead(prefab);
+		driver.Run("Mouse Y=-5");
+		driver.Run(input);
+		driver.Run("Mouse Y=5");
+	}
+
+	// Takes the gun lying ahead with "Use", as a dropped gun (free).
+	void Take (string gun) {
+		GameObject go = itemPrefabs.Weapon(gun);
+		go.GetComponent<itemPickup>().free = true;
+		LookDownAt(go, "Use");
+		go.GetComponent<itemPickup>().free = false;
+	}
+
+	// An enemy: a box with health, tagged as enemies are, the distance ahead of the camera; with a
+	// (kinematic) Rigidbody it also meets triggers that move with the player.
+	health Enemy (float ahead, bool body = false) {
+		Transform view = c.cam.transform;
+		GameObject e = build.Obj("Target", null, view.position + view.forward * ahead);
+		e.tag = "Character";
+		build.Box(e, new Vector3(2, 2, 1));
+		if (body) build.Body(e, false).isKinematic = true;
+		health h = e.AddComponent<health>();
+		h.currentHealth = h.maxHealth = 100;
+		driver.Wait(1);
+		return h;
+	}
+
+	static void Hold (string input, int frames) {
+		for (int i = 0; i < frames; i++) driver.Run(input);
+	}
+
+	static int Count (string name) {
+		int n = 0;
+		foreach (GameObject go in Host.RootObjects()) if (go.name == name) n++;
+		return n;
+	}
+
+	static T Last<T> (string name) where T : Component {
+		T found = null;
+		foreach (GameObject go in Host.RootObjects()) if (go.name == name) found = go.GetComponent<T>();
+		return found;
+	}
+
+	// ---- the jobs ----
+
+	[Fact]
+	public void WalkingTurningAndJumping () {
+		Play();
+		Vector3 start = c.transform.position;
+		Hold("Walk forward/backward=1", 30);
+		Assert.InRange(c.transform.position.z - start.z, 0.4f * c.speed, 0.6f * c.speed);
+		driver.Run("Mouse X=3");
+		Assert.Equal(3 * c.sensitivityX, c.rotationX, 3);
+		Vector3 turned = c.transform.position;
+		Hold("Strafe left/right=1", 30);
+		Vector3 went = c.transform.position - turned;
+		Assert.Equal(-System.Math.Tan(c.rotationX * Mathf.Deg2Rad), went.z / went.x, 2);
+		float floor = c.transform.position.y;
+		driver.Run("Jump");
+		driver.Wait(15);
+		Assert.True(c.transform.position.y > floor + 1);
+		driver.Wait(60);
+		Assert.Equal(floor, c.transform.position.y, 2);
+		Assert.True(c.GetComponent<CharacterController>().isGrounded);
+		NoErrors();
+	}
+
+	// Each main gun, held (or charged and let go) as its fire method wants, harms an enemy in front.
+	[Theory]
+	[InlineData("Shotgun", 1, 0)]
+	[InlineData("M14", 1, 0)]
+	[InlineData("Crossbow", 70, 0)]
+	[InlineData("Gilead's Gun", 5, 0)]
+	[InlineData("Grenade Launcher", 1, 60)]
+	[InlineData("Sickle", 30, 0)]
+	[InlineData("Rocket Launcher", 70, 0)]
+	[InlineData("Trident", 20, 0)]
+	[InlineData("Laser Shotgun", 10, 0)]
+	[InlineData("Flak Cannon", 1, 0)]
+	public void FireHarmsTheEnemyInFront (string gun, int held, int fuse) {
+		Play();
+		Take(gun);
+		Assert.Equal(gun, c.myGun);
+		health enemy = Enemy(5);
+		Hold("Fire", held);
+		driver.Wait(20 + fuse);
+		Assert.True(enemy.currentHealth < 100, gun + " left the enemy at " + enemy.currentHealth);
+		NoErrors();
+	}
+
+	// "Activate Superweapon" swaps to the alt gun taken, and it fires on the super charge.
+	[Theory]
+	[InlineData("Blowfish Gun", 1, 30)]
+	[InlineData("Laser Rifle", 5, 10)]
+	[InlineData("Tenchi Sword", 1, 10)]
+	[InlineData("Hanz Pistol", 1, 10)]
+	[InlineData("Cannon", 1, 180)]
+	[InlineData("Annihilator", 1, 5)]
+	[InlineData("Recoil Rifle", 1, 20)]
+	public void AltGunFiresOnTheSuperCharge (string gun, int held, int after) {
+		Play();
+		Take(gun);
+		Assert.Equal(gun, c.myAltGun);
+		c.superCharge = 100;
+		driver.Run("Activate Superweapon");
+		Assert.False(c.usingMain);
+		Assert.False(c.nadeLauncher.gameObject.activeSelf);
+		health enemy = Enemy(2.5f, true);
+		Vector3 at = c.transform.position;
+		float goods = c.money + c.bombs + c.GetComponent<health>().armor;
+		Hold("Fire", held);
+		driver.Wait(after);
+		Assert.True(c.superCharge < 100);
+		if (gun == "Annihilator") Assert.True(c.money + c.bombs + c.GetComponent<health>().armor > goods);
+		else if (gun == "Recoil Rifle") Assert.True(c.transform.position.z < at.z - 1);
+		else Assert.True(enemy.currentHealth < 100, gun + " left the enemy at " + enemy.currentHealth);
+		NoErrors();
+	}
+
+	[Fact]
+	public void ThrownBombLeavesTheCountAndExplodes () {
+		Play();
+		health enemy = Enemy(3);
+		driver.Run("Bomb");
+		Assert.Equal(24, c.bombs);
+		Assert.Equal(1, Count("grenade(Clone)"));
+		driver.Wait(70);
+		Assert.Equal(0, Count("grenade(Clone)"));
+		Assert.Equal(1, Count("explosion(Clone)"));
+		Assert.True(enemy.currentHealth < 100);
+		NoErrors();
+	}
+
+	// Picked up with "Use", started with "Use Powerup": Assault doubles damage and rate of fire
+	// until its cooldown runs out.
+	[Fact]
+	public void PowerupActsAndCoolsDown () {
+		Play();
+		spawnObjectsOnDeath drops = build.Prefab(build.Obj("drops")).AddComponent<spawnObjectsOnDeath>();
+		itemPrefabs.FillLoot(drops);
+		LookDownAt(drops.assault, "Use");
+		Assert.Equal("Assault", c.currentPowerup);
+		float damage = c.damage, rate = c.rateOfFire;
+		driver.Run("Use Powerup");
+		Assert.Equal(2 * damage, c.damage, 4);
+		Assert.Equal(2 * rate, c.rateOfFire, 4);
+		Assert.True(c.power.gameObject.activeSelf);
+		Assert.Equal("NULL", c.currentPowerup);
+		Assert.InRange(c.powerupCooldown, 29.9f, 30);
+		c.powerupCooldown = 0.05f;
+		driver.Wait(5);
+		Assert.Equal(damage, c.damage, 4);
+		Assert.Equal(rate, c.rateOfFire, 4);
+		Assert.False(c.power.gameObject.activeSelf);
+		NoErrors();
+	}
+
+	// Within reach, a gun shows its prompt and "Use" takes it, dropping the held one; a lever is pulled for $10.
+	[Fact]
+	public void UseTakesTheItemOrPullsTheLever () {
+		Play();
+		GameObject m14 = itemPrefabs.Weapon("M14");
+		m14.GetComponent<itemPickup>().free = true;
+		Ahead(m14);
+		driver.Run("Mouse Y=-5");
+		driver.Run("");
+		Assert.Contains("Press [Use] to pick up M14", GUI.labels);
+		driver.Run("Use");
+		driver.Run("Mouse Y=5");
+		m14.GetComponent<itemPickup>().free = false;
+		Assert.Equal("M14", c.myGun);
+		Assert.True(c.m14.gameObject.activeSelf);
+		Assert.Equal(1, Count("Grenade Launcher(Clone)"));
+		Assert.Equal(0, Count("M14(Clone)"));
+
+		GameObject casino = build.Obj("Casino", null, c.cam.transform.position + new Vector3(-1.25f, -1.75f, -1.25f));
+		itemPrefabs.FillCasinoRoom(casino);
+		driver.Wait(1);
+		Assert.Contains("Press [Use] to pull lever ($10)", GUI.labels);
+		driver.Run("Use");
+		Assert.Equal(15, c.money);
+		Assert.Equal("Untagged", casino.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>().arm.tag);
+		NoErrors();
+	}
+}
