@@ -134,6 +134,7 @@ public static class menuScene {
 		s.hanzPistol = Part("Hanz Pistol", s.characterSlider, 8, -2, 0);
 		s.converter = Part("Converter", s.characterSlider, -24, -2, 0);
 		s.tokenMesh = build.Text(Part("Tokens", s.characterSelectSplash, 6, -2.5f, 0).gameObject);
+		propPrefabs.FillMenu(s);
 		s.left = Button("Left", t, -4.5f, -4.5f);
 		s.random = Button("Random", t, -1.5f, -4.5f);
 		s.select = Button("Select", t, 1.5f, -4.5f);

@@ -22,6 +22,36 @@ public static class propPrefabs {
 		m.songs = new AudioClip[] { build.Clip("song 1", 60f), build.Clip("song 2", 70f), build.Clip("song 3", 80f) };
 	}
 
+	// The main menu's splash, a random picture each start, and character select's turning guns
+	// (called by menuScene).
+	public static void FillMenu (menuScript s) {
+		build.Rend(s.mainSplash.gameObject).gameObject.AddComponent<randomizeMainSplash>().textures = new Texture[] { build.Tex("splash 1"), build.Tex("splash 2"), build.Tex("splash 3") };
+		gunRotator turn = s.characterSelectSplash.gameObject.AddComponent<gunRotator>();
+		turn.noPause = true;
+		turn.guns = new Transform[] { s.laserRifle, s.hanzPistol, s.converter };
+	}
+
+	// The effects on the player's shots (called by weaponPrefabs): the blowfish gun's fish home on
+	// enemies, Gilead's plasma grows out of the muzzle, a hit's blood bursts into falling drops, a
+	// wall's spark flies up and falls along its path.
+	public static void FillEffects (controls c) {
+		c.fishy.AddComponent<friendlyFishAI>();
+		c.plasma.transform.localScale = Vector3.one * 0.2f;
+		c.plasma.AddComponent<bulletGrow>();
+		bulletTracker shot = c.bullet.GetComponent<bulletTracker>();
+		build.Cached("blood drops", () => {
+			shot.charEffect.AddComponent<bloodEffectInitializer>().explodeyNess = 4;
+			for (int i = 0; i < 3; i++) {
+				GameObject drop = build.Obj("drop", shot.charEffect.transform);
+				build.Body(drop);
+				drop.AddComponent<smokePhysics>();
+				build.Prefab(drop);
+			}
+			return shot.charEffect;
+		});
+		build.Cached("spark path", () => shot.wallEffect.AddComponent<velocity>()).vel = new Vector3(0, 4, 0);
+	}
+
 	// The traps of trap room index (0..4), under the room: lava, pendulums, arrow traps, blades
 	// on the room's axes. The floor's top is at the room's y = 0.
 	public static void FillTrapRoom (GameObject room, int index) {

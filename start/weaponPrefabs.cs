@@ -120,6 +120,7 @@ public static class weaponPrefabs {
 		c.blackHoleHealth = loot.health;
 		c.blackHoleBombs = loot.bomb;
 		if (c.itemSpawner == null) c.itemSpawner = itemPrefabs.Spawner();
+		propPrefabs.FillEffects(c);
 		build.BlankArt(c);
 	}
 
