@@ -4,7 +4,7 @@ namespace UnityEngine {
 		public float r;
 		public float g;
 		public float b;
-		public float a;
+		internal float a;
 
 		public Color(float r, float g, float b) {
 			this.r = r;
