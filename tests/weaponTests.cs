@@ -1,6 +1,7 @@
 // The player's jobs through controls.cs, from a character picked in the start's menu: moving and
 // looking, every main and alt gun, bombs, powerups and use; then the rules they rest on (fire-rate
 // timers, charges, the damage controls puts on a projectile).
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -206,6 +207,127 @@ public class weaponTests : world {
 		driver.Run("Use");
 		Assert.Equal(15, c.money);
 		Assert.Equal("Untagged", casino.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>().arm.tag);
+		NoErrors();
+	}
+
+	// ---- the rules ----
+
+	// A held gun fires again once its timer, set to the gun's interval, has run down at the rate of fire.
+	[Theory]
+	[InlineData("M14", 0.15f)]
+	[InlineData("Shotgun", 0.75f)]
+	[InlineData("Grenade Launcher", 1f)]
+	public void HeldGunFiresEveryIntervalOverTheRateOfFire (string gun, float interval) {
+		Play();
+		Take(gun);
+		List<AudioClip> shots = c.audio.oneShots;
+		List<int> at = new List<int>();
+		for (int i = 0; i < 150; i++) {
+			int before = shots.Count;
+			driver.Run("Fire");
+			if (shots.Count > before) at.Add(i);
+		}
+		Assert.True(at.Count >= 3);
+		float wait = interval / c.rateOfFire;
+		for (int i = 1; i < at.Count; i++) Assert.InRange((at[i] - at[i - 1]) * Host.frameTime, wait, wait + Host.frameTime);
+		NoErrors();
+	}
+
+	// The shot carries its base damage times the player's damage plus rage (the laser rifle's
+	// bit: damage × 1.3 plus rage; the rocket's blast a further 1.25).
+	[Theory]
+	[InlineData("M14", "bullet", "damage", 2f, 1f)]
+	[InlineData("Shotgun", "shell", "damage", 1.5f, 1f)]
+	[InlineData("Rocket Launcher", "rocket", "explosionDamage", 15f, 1f)]
+	[InlineData("Grenade Launcher", "grenade", "damage", 10f, 1f)]
+	[InlineData("Hanz Pistol", "bullet", "damage", 7.5f, 1f)]
+	[InlineData("Laser Rifle", "laserBit", "damage", 1f, 1.3f)]
+	public void ShotDamageIsScaledByTheMultipliers (string gun, string shot, string field, float baseDamage, float scale) {
+		Play();
+		Take(gun);
+		if (gun == c.myAltGun) {
+			c.superCharge = 100;
+			driver.Run("Activate Superweapon");
+		}
+		c.rage = true;
+		c.rageyness = 0.5f;
+		GameObject fired = null;
+		for (int i = 0; i < 90 && fired == null; i++) {
+			driver.Run("Fire");
+			fired = GameObject.Find(shot + "(Clone)");
+		}
+		object script = (object)fired.GetComponent<bulletTracker>() ?? fired.GetComponent<bomb>();
+		System.Reflection.FieldInfo f = script.GetType().GetField(field);
+		Assert.Equal(baseDamage * (scale * c.damage + c.rageyness), (float)f.GetValue(script), 2);
+		NoErrors();
+	}
+
+	// Charging stops at 15: a full draw flies at 45 and adds 10 to the arrow's damage.
+	[Fact]
+	public void CrossbowChargeIsCapped () {
+		Play();
+		Take("Crossbow");
+		Hold("Fire", 120);
+		driver.Run("");
+		bulletTracker arrow = Last<bulletTracker>("arrow(Clone)");
+		Assert.Equal(45f, arrow.rigidbody.velocity.magnitude, 1);
+		Assert.Equal((1 + 10) * c.damage, arrow.damage, 3);
+		Assert.False(c.bolt.activeSelf);
+		NoErrors();
+	}
+
+	// A tap pokes; a long hold throws the trident, which lies where it lands until the player
+	// walks into it and has it back.
+	[Fact]
+	public void TridentPokesOnATapAndIsThrownAndFetched () {
+		Play();
+		Take("Trident");
+		Hold("Strafe left/right=1", 15);
+		Hold("Fire", 2);
+		driver.Run("");
+		Assert.True(c.trident.GetComponent<damageOnTriggerEnter>().enabled);
+		driver.Wait(20);
+		Assert.False(c.trident.GetComponent<damageOnTriggerEnter>().enabled);
+		Assert.Equal(0, Count("TRIDENT"));
+		Hold("Fire", 20);
+		driver.Run("");
+		Assert.Equal(1, Count("TRIDENT"));
+		Assert.False(c.hasTrident);
+		Assert.False(c.trident.gameObject.activeSelf);
+		for (int i = 0; i < 120 && Count("tridentBody(Clone)") == 0; i++) driver.Run("");
+		Assert.Equal(0, Count("TRIDENT"));
+		for (int i = 0; i < 200 && !c.hasTrident; i++) driver.Run("Walk forward/backward=1");
+		Assert.True(c.hasTrident);
+		Assert.True(c.trident.gameObject.activeSelf);
+		Assert.Equal(0, Count("tridentBody(Clone)"));
+		NoErrors();
+	}
+
+	// The thrown sickle slows, turns home and gives the sickle back on reaching the player.
+	[Fact]
+	public void ThrownSickleComesBack () {
+		Play();
+		Take("Sickle");
+		Hold("Fire", 30);
+		driver.Run("");
+		Assert.NotNull(GameObject.Find("SICKLE"));
+		Assert.False(c.sickle.gameObject.activeSelf);
+		for (int i = 0; i < 300 && GameObject.Find("SICKLE") != null; i++) driver.Run("");
+		Assert.Null(GameObject.Find("SICKLE"));
+		Assert.True(c.sickle.gameObject.activeSelf);
+		NoErrors();
+	}
+
+	// An alt gun fires only while the charge covers its cost.
+	[Fact]
+	public void AltGunStopsWhenTheChargeRunsOut () {
+		Play();
+		Take("Blowfish Gun");
+		c.superCharge = 8;
+		driver.Run("Activate Superweapon");
+		Hold("Fire", 60);
+		Assert.Equal(1f, c.superCharge);
+		Assert.Equal(1, Count("fishy(Clone)"));
 		NoErrors();
 	}
 }
