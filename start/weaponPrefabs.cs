@@ -3,17 +3,15 @@ using UnityEngine;
 
 public static class weaponPrefabs {
 
-	// Layer 2 ("Ignore Raycast"): the held blades stay out of the player's own rays; bullets and the
-	// jump check see every other layer.
+	// Layer 2 ("Ignore Raycast"): the held blades stay out of the player's own rays; the shots see
+	// every other layer.
 	const int Held = 2;
 	static readonly LayerMask Solid = LayerMask.FromInt(~(1 << Held));
 
-	// Sets the gun models (under the player's gun parent) and the projectile prefabs on controls.
+	// Sets the gun models (under the player's gun parent, which the player prefab makes) and the
+	// projectile prefabs on controls.
 	public static void Fill (controls c) {
-		Transform view = c.cam != null ? c.cam.transform : c.transform;
-		if (c.gunParent == null) c.gunParent = build.Obj("Guns", view).transform;
 		Transform guns = c.gunParent;
-		if (c.jumpCheckMask == 0) c.jumpCheckMask = Solid;
 
 		// Main guns, hidden until chosen, at the rest places their fire methods ease them back to.
 		c.shotty = Gun("shotty", guns, 0.3672667f, -0.8594813f, 1.300001f);
@@ -37,7 +35,7 @@ public static class weaponPrefabs {
 		c.laserShottymuzzle = build.Obj("muzzle", c.lasershotty, Vector3.forward).transform;
 		c.flakCannon = Gun("flakCannon", guns, 0.7163024f, -0.7320905f, 1.511797f);
 
-		// Alt guns and their hud icons.
+		// Alt guns.
 		c.blowfishGun = Gun("blowfishGun", guns, 0.6579924f, -0.7824874f, 1.434903f);
 		c.laserRifle = Gun("laserRifle", guns, 0.7f, -0.8f, 1.2f);
 		c.laser = build.Obj("laser", c.laserRifle).transform;
@@ -49,13 +47,6 @@ public static class weaponPrefabs {
 		c.cannon = Gun("cannon", guns, 0.7555885f, -0.89f, 1.27f);
 		c.blackHoleGun = Gun("blackHoleGun", guns, 0.668551f, -0.7205949f, 1.355249f);
 		c.recoilRifle = Gun("recoilRifle", guns, 0.7126417f, -0.9609306f, 1.537887f);
-		c.blowfishIcon = c.blowfishIcon ?? Gun("blowfishIcon", view, 0, 0, 0);
-		c.laserrifleIcon = c.laserrifleIcon ?? Gun("laserrifleIcon", view, 0, 0, 0);
-		c.tenchiswordIcon = c.tenchiswordIcon ?? Gun("tenchiswordIcon", view, 0, 0, 0);
-		c.hanzPistolIcon = c.hanzPistolIcon ?? Gun("hanzPistolIcon", view, 0, 0, 0);
-		c.cannonIcon = c.cannonIcon ?? Gun("cannonIcon", view, 0, 0, 0);
-		c.blackHoleIcon = c.blackHoleIcon ?? Gun("blackHoleIcon", view, 0, 0, 0);
-		c.recoilIcon = c.recoilIcon ?? Gun("recoilIcon", view, 0, 0, 0);
 
 		// Projectiles.
 		GameObject boom = Explosion();

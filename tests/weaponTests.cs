@@ -155,6 +155,22 @@ public class weaponTests : world {
 		Assert.Equal(0, Count("grenade(Clone)"));
 		Assert.Equal(1, Count("explosion(Clone)"));
 		Assert.True(enemy.currentHealth < 100);
+		c.bombs = 0;
+		driver.Run("Bomb");
+		Assert.Equal(0, Count("grenade(Clone)"));
+		NoErrors();
+	}
+
+	// With the Cherry Bomb a bomb bursts into three more, and each of them explodes.
+	[Fact]
+	public void CherryBombBurstsIntoMoreBombs () {
+		Play();
+		c.cherrybomb = true;
+		driver.Run("Bomb");
+		driver.Wait(65);
+		Assert.Equal(1, Count("cherry burst(Clone)"));
+		driver.Wait(65);
+		Assert.Equal(3, Count("explosion(Clone)"));
 		NoErrors();
 	}
 
