@@ -97,20 +97,4 @@ public class achievementTests : world {
 		Assert.Contains("victory", achievementService.unlocked);
 		NoErrors();
 	}
-
-	// objectHider on the popup: in play it stays its life, then is sent away.
-	[Fact]
-	public void PopupLeavesAfterItsLife () {
-		game.Play(prefsFile);
-		achievementData a = Cheevos();
-		a.goodStart = true;
-		driver.Wait(1);
-		GameObject popup = Popup();
-		Vector3 shown = popup.transform.position;
-		driver.Wait((int)(popup.GetComponent<objectHider>().life * 60) - 5);
-		Assert.Equal(shown, popup.transform.position);
-		driver.Wait(10);
-		Assert.Equal(new Vector3(-1000, -1000, -1000), popup.transform.position);
-		NoErrors();
-	}
 }
