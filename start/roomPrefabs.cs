@@ -47,7 +47,9 @@ public static class roomPrefabs {
 		Transform t = root.transform;
 		build.Box(build.Obj("Bottom", build.Obj("Room Physics", t).transform), new Vector3(42, 1, 42)).center = new Vector3(0, -0.5f, 0);
 		// What the texturing pass finds: ceiling and floor meshes, the floor plane, a light fixture.
-		build.Rend(build.Obj("Combined mesh", t, new Vector3(0, 8, 0))).sharedMaterial = Mats("ceilingMats1")[0];
+		GameObject ceiling = build.Obj("Combined mesh", t, new Vector3(0, 8, 0));
+		build.Rend(ceiling).sharedMaterial = Mats("ceilingMats1")[0];
+		build.Box(ceiling, new Vector3(42, 1, 42)).center = new Vector3(0, 0.5f, 0);	// the ceiling keeps fliers in
 		build.Rend(build.Obj("Combined mesh", t)).sharedMaterial = Mats("floorMats1")[0];
 		build.Rend(build.Obj("unit_plane", build.Obj("Floor", t).transform)).sharedMaterial = Mats("floorMats1")[0];
 		build.Rend(build.Obj("light_fixture_01", t, new Vector3(0, 7.5f, 0)));

@@ -152,10 +152,14 @@ public class enemyTests : world {
 	public void GhostIsBulletProofUntilThePlayerHasTheKnife () {
 		player = game.Play(prefsFile);
 		GameObject ghost = (GameObject)Object.Instantiate(enemyPrefabs.Ghost(), new Vector3(0, 0, 6), Quaternion.identity);
-		driver.Wait(60);
+		bool fired = false;
+		for (int i = 0; i < 60 && !fired; i++) {
+			driver.Wait(1);
+			fired = GameObject.Find("homey(Clone)") != null;
+		}
+		Assert.True(fired);
 		Assert.Null(ghost.GetComponent<healthMessenger>());
 		Assert.Equal(2, ghost.layer);
-		Assert.NotNull(GameObject.Find("homey(Clone)"));
 		player.GetComponent<controls>().knife = true;
 		driver.Wait(20);
 		Assert.Equal(11, ghost.layer);
