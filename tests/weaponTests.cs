@@ -82,6 +82,12 @@ public class weaponTests : world {
 		Hold("Strafe left/right=1", 30);
 		Vector3 went = c.transform.position - turned;
 		Assert.Equal(-System.Math.Tan(c.rotationX * Mathf.Deg2Rad), went.z / went.x, 2);
+		driver.Run("Mouse Y=2");
+		Assert.Equal(2 * c.sensitivityY, c.rotationY, 3);
+		PlayerPrefs.SetInt("Invert Mouse", 1);
+		game.Menu.loadOptions();
+		driver.Run("Mouse Y=2");
+		Assert.Equal(0, c.rotationY, 3);
 		float floor = c.transform.position.y;
 		driver.Run("Jump");
 		driver.Wait(15);
