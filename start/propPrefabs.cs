@@ -50,6 +50,14 @@ public static class propPrefabs {
 			return shot.charEffect;
 		});
 		build.Cached("spark path", () => shot.wallEffect.AddComponent<velocity>()).vel = new Vector3(0, 4, 0);
+		// The Annihilator's black hole: no script fires it (the gun spits loot), so it is only built,
+		// as the gun's shot would be.
+		build.Cached("black hole", () => {
+			GameObject hole = build.Obj("blackHole");
+			build.Body(hole, false);
+			hole.AddComponent<blackHole>().layamask = c.jumpCheckMask;
+			return build.Prefab(hole);
+		});
 	}
 
 	// The traps of trap room index (0..4), under the room: lava, pendulums, arrow traps, blades
@@ -66,7 +74,7 @@ public static class propPrefabs {
 	// A lava floor: painfulGround on a trigger over the floor, a glow that flickers, a bubbling
 	// sound that is on one time in two.
 	static void Lava (Transform parent) {
-		GameObject lava = build.Obj("Lava", parent, new Vector3(0, 0, 0));
+		GameObject lava = build.Obj("Lava", parent);
 		build.Box(lava, new Vector3(20, 1, 20), true);
 		lava.AddComponent<painfulGround>();
 		build.Rend(lava, "lava");
