@@ -80,6 +80,37 @@ namespace UnityEngine {
 			float best = distance;
 			Collider bestCollider = null;
 			Vector3 bestNormal = Vector3.zero;
+			foreach (Posed p in Candidates(mask)) {
+				float t;
+				Vector3 n;
+				Vector3 sc;
+				float sr;
+				if (p.c.WorldSphere(p.pos, p.rot, p.scl, out sc, out sr)) {
+					if (!RaySphere(origin, dir, sc, sr, out t, out n)) continue;
+				} else {
+					if (!RayBox(origin, dir, p.c.WorldBounds(p.pos, p.rot, p.scl), out t, out n)) continue;
+				}
+				if (t > best || (bestCollider != null && t == best)) continue;
+				best = t;
+				bestCollider = p.c;
+				bestNormal = n;
+			}
+			if (bestCollider == null) return false;
+			hitInfo = new RaycastHit(bestCollider, origin + dir * best, bestNormal, best);
+			return true;
+		}
+
+		struct Posed {
+			internal Collider c;
+			internal Vector3 pos, scl;
+			internal Quaternion rot;
+		}
+
+		static List<Posed> candidates = new List<Posed>();
+
+		// Every taking-part collider on the mask's layers, with its object's world pose.
+		static List<Posed> Candidates (int mask) {
+			candidates.Clear();
 			List<GameObject> objects = World.objects;
 			Memo memo = new Memo();
 			for (int i = 0; i < objects.Count; i++) {
@@ -87,33 +118,19 @@ namespace UnityEngine {
 				if (!go.Live || ((1 << go.layer) & mask) == 0) continue;
 				List<Component> comps = go.components;
 				bool posed = false;
-				Vector3 pos = Vector3.zero, scl = Vector3.zero;
-				Quaternion rot = Quaternion.identity;
+				Posed p = new Posed();
 				for (int k = 0; k < comps.Count; k++) {
 					Collider c = comps[k] as Collider;
 					if (c == null || !c.enabled || c.destroyed) continue;
 					if (!posed) {
-						if (!Place(go, ref memo, out pos, out rot, out scl)) break;
+						if (!Place(go, ref memo, out p.pos, out p.rot, out p.scl)) break;
 						posed = true;
 					}
-					float t;
-					Vector3 n;
-					Vector3 sc;
-					float sr;
-					if (c.WorldSphere(pos, rot, scl, out sc, out sr)) {
-						if (!RaySphere(origin, dir, sc, sr, out t, out n)) continue;
-					} else {
-						if (!RayBox(origin, dir, c.WorldBounds(pos, rot, scl), out t, out n)) continue;
-					}
-					if (t > best || (bestCollider != null && t == best)) continue;
-					best = t;
-					bestCollider = c;
-					bestNormal = n;
+					p.c = c;
+					candidates.Add(p);
 				}
 			}
-			if (bestCollider == null) return false;
-			hitInfo = new RaycastHit(bestCollider, origin + dir * best, bestNormal, best);
-			return true;
+			return candidates;
 		}
 
 		// Slab test with the normal of the face entered.
@@ -173,8 +190,6 @@ namespace UnityEngine {
 
 		// ---- OverlapSphere ----
 
-		static List<Collider> found = new List<Collider>();
-
 		public static Collider[] OverlapSphere (Vector3 position, float radius) {
 			return Overlap(position, radius, -1);
 		}
@@ -183,35 +198,17 @@ namespace UnityEngine {
 			return Overlap(position, radius, layerMask);
 		}
 
-		static Collider[] Overlap (Vector3 p, float radius, int mask) {
-			found.Clear();
-			List<GameObject> objects = World.objects;
-			Memo memo = new Memo();
-			for (int i = 0; i < objects.Count; i++) {
-				GameObject go = objects[i];
-				if (!go.Live || ((1 << go.layer) & mask) == 0) continue;
-				List<Component> comps = go.components;
-				bool posed = false;
-				Vector3 pos = Vector3.zero, scl = Vector3.zero;
-				Quaternion rot = Quaternion.identity;
-				for (int k = 0; k < comps.Count; k++) {
-					Collider c = comps[k] as Collider;
-					if (c == null || !c.enabled || c.destroyed) continue;
-					if (!posed) {
-						if (!Place(go, ref memo, out pos, out rot, out scl)) break;
-						posed = true;
-					}
-					Vector3 sc;
-					float sr;
-					bool hit;
-					if (c.WorldSphere(pos, rot, scl, out sc, out sr)) hit = (sc - p).sqrMagnitude <= (radius + sr) * (radius + sr);
-					else hit = c.WorldBounds(pos, rot, scl).SqrDistance(p) <= radius * radius;
-					if (hit) found.Add(c);
-				}
+		static Collider[] Overlap (Vector3 at, float radius, int mask) {
+			var found = new List<Collider>();
+			foreach (Posed p in Candidates(mask)) {
+				Vector3 sc;
+				float sr;
+				bool hit;
+				if (p.c.WorldSphere(p.pos, p.rot, p.scl, out sc, out sr)) hit = (sc - at).sqrMagnitude <= (radius + sr) * (radius + sr);
+				else hit = p.c.WorldBounds(p.pos, p.rot, p.scl).SqrDistance(at) <= radius * radius;
+				if (hit) found.Add(p.c);
 			}
-			Collider[] result = found.ToArray();
-			found.Clear();
-			return result;
+			return found.ToArray();
 		}
 
 		// ---- shared helpers ----
