@@ -195,7 +195,7 @@ public static class enemyPrefabs {
 			build.Body(b);
 			build.Sphere(b, 0.3f);
 			b.AddComponent<Light>().intensity = 0;
-			b.AddComponent<bomb>().explosion = Explosion();
+			b.AddComponent<bomb>().explosion = weaponPrefabs.Explosion();
 			Finish(b, Ignore);
 			return build.Prefab(b);
 		});
@@ -509,7 +509,7 @@ public static class enemyPrefabs {
 		ai.fireBall = build.Cached("rocket", () => {
 			GameObject r = Projectile("rocket", false, 0);
 			r.GetComponent<bulletTracker>().rocket = true;
-			r.GetComponent<bulletTracker>().explosion = Explosion();
+			r.GetComponent<bulletTracker>().explosion = weaponPrefabs.Explosion();
 			return build.Prefab(r);
 		});
 		return Done(go, ai);
@@ -639,7 +639,7 @@ public static class enemyPrefabs {
 
 	// The plain spider (Skully's, the egg sacs', the casino's): wanders at the player, bites by
 	// being near and dies after a minute.
-	static GameObject Spider () {
+	public static GameObject Spider () {
 		return build.Cached("spider", () => {
 			GameObject go = Enemy("spider", 5, false, true);
 			go.GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.4f, 0.6f);
@@ -786,14 +786,6 @@ public static class enemyPrefabs {
 		return build.Cached("emission", () => {
 			GameObject go = build.Obj("emission");
 			build.Body(go, false);
-			return build.Prefab(go);
-		});
-	}
-
-	static GameObject Explosion () {
-		return build.Cached("explosion", () => {
-			GameObject go = build.Obj("explosion");
-			go.AddComponent<explosion>().range = 4;
 			return build.Prefab(go);
 		});
 	}

@@ -217,23 +217,8 @@ public static class itemPrefabs {
 		b.vomitorium = build.Obj("Vomitorium", go.transform, new Vector3(0, 1f, -1f)).transform;
 		b.coin = Loot<addMoney>("Coin");
 		b.itemSpawner = Spawner();
-		b.spider = Spider();
+		b.spider = enemyPrefabs.Spider();
 		b.daddy = room.GetComponent<roomData>();
-	}
-
-	// The small spider the slot machine spits out (recluseAi, not a champion).
-	static GameObject Spider () {
-		return build.Cached("casino spider", () => {
-			GameObject go = build.Obj("Spider");
-			go.tag = "Character";
-			go.AddComponent<recluseAi>().deadBody = build.Cached("dead spider", () => build.Prefab(build.Obj("Dead Spider")));
-			health h = go.AddComponent<health>();
-			h.currentHealth = h.maxHealth = 1;
-			build.Body(go);
-			build.Sphere(go, 0.4f);
-			build.Anim(build.Obj("The_Recluse", go.transform), "the_recluse");
-			return build.Prefab(go);
-		});
 	}
 
 	// The reward of a boss or mini room (roomData.item): an inactive child, switched on when the
