@@ -11,7 +11,11 @@ namespace UnityEngine {
 			World.levelToLoad = name;
 		}
 
+		// Every script hears OnApplicationQuit; the host's loop then ends.
 		public static void Quit () {
+			foreach (GameObject go in World.objects.ToArray())
+				foreach (Component c in go.components.ToArray())
+					if (go.Live && c is MonoBehaviour && !c.destroyed) Messages.Send((MonoBehaviour)c, "OnApplicationQuit", null);
 			PlayerPrefs.Save();
 			Host.quitRequested = true;
 		}
