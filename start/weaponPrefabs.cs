@@ -110,7 +110,6 @@ public static class weaponPrefabs {
 		c.blackHoleArmor = loot.armor;
 		c.blackHoleHealth = loot.health;
 		c.blackHoleBombs = loot.bomb;
-		if (c.itemSpawner == null) c.itemSpawner = itemPrefabs.Spawner();
 		propPrefabs.FillEffects(c);
 		build.BlankArt(c);
 	}
