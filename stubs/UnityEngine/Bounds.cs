@@ -40,12 +40,6 @@ namespace UnityEngine {
 			m_Center = min + m_Extents;
 		}
 
-		internal bool Contains(Vector3 p) {
-			Vector3 lo = min;
-			Vector3 hi = max;
-			return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
-		}
-
 		// True when the two boxes overlap (touching counts).
 		internal bool Intersects(Bounds other) {
 			Vector3 lo = min;
@@ -73,50 +67,6 @@ namespace UnityEngine {
 		internal void Encapsulate(Bounds b) {
 			Encapsulate(b.min);
 			Encapsulate(b.max);
-		}
-
-		// Slab test; distance 0 when the origin is inside.
-		internal bool IntersectRay(Ray ray, out float distance) {
-			distance = 0f;
-			Vector3 o = ray.origin;
-			Vector3 d = ray.direction;
-			if (Contains(o)) {
-				return true;
-			}
-			Vector3 lo = min;
-			Vector3 hi = max;
-			float tmin = float.NegativeInfinity;
-			float tmax = float.PositiveInfinity;
-			for (int i = 0; i < 3; i++) {
-				float oi = i == 0 ? o.x : (i == 1 ? o.y : o.z);
-				float di = i == 0 ? d.x : (i == 1 ? d.y : d.z);
-				float li = i == 0 ? lo.x : (i == 1 ? lo.y : lo.z);
-				float hi_ = i == 0 ? hi.x : (i == 1 ? hi.y : hi.z);
-				if (System.Math.Abs(di) < 1e-12f) {
-					// parallel to this slab: must already be inside it
-					if (oi < li || oi > hi_) {
-						return false;
-					}
-					continue;
-				}
-				float t1 = (li - oi) / di;
-				float t2 = (hi_ - oi) / di;
-				if (t1 > t2) {
-					float tmp = t1;
-					t1 = t2;
-					t2 = tmp;
-				}
-				if (t1 > tmin) tmin = t1;
-				if (t2 < tmax) tmax = t2;
-				if (tmin > tmax) {
-					return false;
-				}
-			}
-			if (tmax < 0f) {
-				return false;
-			}
-			distance = tmin > 0f ? tmin : 0f;
-			return true;
 		}
 	}
 }

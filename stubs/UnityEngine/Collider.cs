@@ -50,11 +50,6 @@ namespace UnityEngine {
 			return bounds.ClosestPoint(position);
 		}
 
-		// Enabled, not destroyed, on a live and active object.
-		internal bool TakesPart {
-			get { return isEnabled && !destroyed && owner != null && owner.Live && owner.activeInHierarchy; }
-		}
-
 		// The Rigidbody on this object or the nearest ancestor.
 		internal Rigidbody attachedRigidbody {
 			get {

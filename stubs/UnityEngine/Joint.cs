@@ -21,8 +21,6 @@ namespace UnityEngine {
 
 	public struct JointMotor {
 		float velocity;
-		internal float force;
-		internal bool freeSpin;
 
 		public float targetVelocity {
 			get { return velocity; }
@@ -35,8 +33,6 @@ namespace UnityEngine {
 	public class PhysicMaterial : Object {
 		float bounce;
 		PhysicMaterialCombine combine = PhysicMaterialCombine.Average;
-		internal float dynamicFriction = 0.6f;
-		internal float staticFriction = 0.6f;
 
 		internal PhysicMaterial () {
 		}

@@ -46,11 +46,5 @@ namespace UnityEngine {
 		internal static float Min(float a, float b) {
 			return a < b ? a : b;
 		}
-
-		// Equal within a small relative tolerance.
-		internal static bool Approximately(float a, float b) {
-			float tol = Max(1E-06f * Max(Abs(a), Abs(b)), float.Epsilon * 8f);
-			return Abs(b - a) < tol;
-		}
 	}
 }

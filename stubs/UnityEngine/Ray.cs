@@ -19,10 +19,5 @@ namespace UnityEngine {
 			get { return m_Direction; }
 			set { m_Direction = value.normalized; }
 		}
-
-		// Point at the given distance along the ray.
-		internal Vector3 GetPoint(float distance) {
-			return m_Origin + m_Direction * distance;
-		}
 	}
 }

@@ -49,10 +49,5 @@ namespace UnityEngine {
 			float m = angularVelocity.magnitude;
 			if (m > maxSpin && m > 0) angularVelocity = angularVelocity * (maxSpin / m);
 		}
-
-		// Not destroyed, on a live and active object.
-		internal bool TakesPart {
-			get { return !destroyed && owner != null && owner.Live && owner.activeInHierarchy; }
-		}
 	}
 }

@@ -171,14 +171,5 @@ namespace UnityEngine {
 			float d = Mathf.Clamp(Dot(from.normalized, to.normalized), -1f, 1f);
 			return (float)(System.Math.Acos(d) * 180.0 / System.Math.PI);
 		}
-
-		// Removes the part of v along the plane normal.
-		internal static Vector3 ProjectOnPlane(Vector3 v, Vector3 planeNormal) {
-			float sq = planeNormal.sqrMagnitude;
-			if (sq < 1e-12f) {
-				return v;
-			}
-			return v - planeNormal * (Dot(v, planeNormal) / sq);
-		}
 	}
 }
