@@ -9,7 +9,7 @@ namespace UnityEngine {
 		}
 
 		// Setting the seed restarts the sequence.
-		public static int seed {
+		internal static int seed {
 			get { return s_Seed; }
 			set {
 				s_Seed = value;
