@@ -277,27 +277,12 @@ namespace UnityEngine {
 		internal static List<Bounds> Blockers (CharacterController cc, Bounds swept) {
 			blockers.Clear();
 			Transform self = cc.transform;
-			List<GameObject> objects = World.objects;
-			Memo memo = new Memo();
-			for (int i = 0; i < objects.Count; i++) {
-				GameObject go = objects[i];
-				if (!go.Live) continue;
-				List<Component> comps = go.components;
-				bool posed = false;
-				Vector3 pos = Vector3.zero, scl = Vector3.zero;
-				Quaternion rot = Quaternion.identity;
-				for (int k = 0; k < comps.Count; k++) {
-					Collider c = comps[k] as Collider;
-					if (c == null || !c.enabled || c.destroyed || c.isTrigger) continue;
-					if (!posed) {
-						if (!Place(go, ref memo, out pos, out rot, out scl)) break;
-						posed = true;
-					}
-					Bounds b = c.WorldBounds(pos, rot, scl);
-					if (!b.Intersects(swept)) continue;
-					if (go.transform.IsChildOf(self) || c.attachedRigidbody != null) continue;
-					blockers.Add(b);
-				}
+			foreach (Posed p in Candidates(-1)) {
+				if (p.c.isTrigger) continue;
+				Bounds b = p.c.WorldBounds(p.pos, p.rot, p.scl);
+				if (!b.Intersects(swept)) continue;
+				if (p.c.transform.IsChildOf(self) || p.c.attachedRigidbody != null) continue;
+				blockers.Add(b);
 			}
 			return blockers;
 		}
