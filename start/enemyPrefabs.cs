@@ -755,7 +755,7 @@ public static class enemyPrefabs {
 		return build.Cached("fireBall", () => {
 			GameObject go = Projectile("fireBall", false, 0);
 			fireBall f = go.AddComponent<fireBall>();
-			f.emission = Particle();
+			f.emission = Flame();
 			f.emmisionRate = 0.05f;
 			f.emmisionPower = 1;
 			f.randomPos = 0.3f;
@@ -770,7 +770,7 @@ public static class enemyPrefabs {
 			GameObject go = build.Obj("firewall");
 			Hurts(go, new Vector3(2, 2, 0.5f));
 			fire f = go.AddComponent<fire>();
-			f.emission = Particle();
+			f.emission = Flame();
 			f.emit = true;
 			f.emissionRate = 0.1f;
 			f.randomPos = 0.8f;
@@ -781,10 +781,10 @@ public static class enemyPrefabs {
 		});
 	}
 
-	// A flame particle (fire and fireBall): a Rigidbody to be pushed.
-	static GameObject Particle () {
-		return build.Cached("emission", () => {
-			GameObject go = build.Obj("emission");
+	// A flame particle (fire and fireBall; the barrels' fire too): a Rigidbody to be pushed.
+	public static GameObject Flame () {
+		return build.Cached("flame", () => {
+			GameObject go = build.Obj("Flame");
 			build.Body(go, false);
 			return build.Prefab(go);
 		});

@@ -276,7 +276,7 @@ public static class itemPrefabs {
 		f.emit = true;
 		f.maxEmisionPower = new Vector3(0.5f, 3f, 0.5f);
 		f.minEmisionpower = new Vector3(-0.5f, 1f, -0.5f);
-		f.emission = build.Cached("flame", () => { GameObject e = build.Obj("Flame"); build.Body(e, false); return build.Prefab(e); });
+		f.emission = enemyPrefabs.Flame();
 		go.AddComponent<explosiveBarrel>().explosion = build.Cached("barrel explosion", () => {
 			GameObject e = build.Obj("Barrel Explosion");
 			e.AddComponent<explosion>();
