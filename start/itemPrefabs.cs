@@ -86,8 +86,7 @@ public static class itemPrefabs {
 			p.itemName = Popup("Item Name");
 			p.itemEffect = Popup("Item Effect");
 			p.spawner = Spawner();
-			GameObject[] up = Powerups();
-			for (int i = 0; i < up.Length; i++) build.Set(p, powerups[i].Replace("heartofgold", "heartogold"), up[i]);
+			SetPowerups(p);
 			if (icon) p.GUIVersion = build.Cached("item icon", () => { GameObject i = build.Obj("Item Icon"); build.Rend(i); return build.Prefab(i); });
 			if (flag == "coinOfate") {
 				GameObject coin = build.Obj("coin_o_fate", go.transform);
@@ -187,8 +186,13 @@ public static class itemPrefabs {
 		s.bomb = Loot<addBomb>("Bomb Pickup");
 		s.money = Loot<addMoney>("Coin");
 		s.ammo = Loot<addAmmo>("Ammo");
+		SetPowerups(s);
+	}
+
+	// The powerup prefab fields of itemPickup and spawnObjectsOnDeath (both say "heartogold").
+	static void SetPowerups (Component c) {
 		GameObject[] up = Powerups();
-		for (int i = 0; i < up.Length; i++) build.Set(s, powerups[i].Replace("heartofgold", "heartogold"), up[i]);
+		for (int i = 0; i < up.Length; i++) build.Set(c, powerups[i].Replace("heartofgold", "heartogold"), up[i]);
 	}
 
 	// What stands in the item, armory and casino rooms (called by the room prefabs; the room's floor
