@@ -140,8 +140,8 @@ public static class itemPrefabs {
 	static itemSpawner SpawnerIn (GameObject room, Vector3 at, bool free, bool gunsOnly) {
 		GameObject go = build.Obj("Item Spawner", room.transform, at);
 		itemSpawner s = go.AddComponent<itemSpawner>();
-		foreach (System.Reflection.FieldInfo f in typeof(itemSpawner).GetFields())
-			f.SetValue(s, f.GetValue(Spawner().GetComponent<itemSpawner>()));
+		itemSpawner prefab = Spawner().GetComponent<itemSpawner>();
+		foreach (System.Reflection.FieldInfo f in typeof(itemSpawner).GetFields()) f.SetValue(s, f.GetValue(prefab));
 		s.free = free;
 		s.gunsOnly = gunsOnly;
 		return s;
