@@ -39,17 +39,14 @@ public static class propPrefabs {
 		c.plasma.transform.localScale = Vector3.one * 0.2f;
 		c.plasma.AddComponent<bulletGrow>();
 		bulletTracker shot = c.bullet.GetComponent<bulletTracker>();
-		build.Cached("blood drops", () => {
-			shot.charEffect.AddComponent<bloodEffectInitializer>().explodeyNess = 4;
-			for (int i = 0; i < 3; i++) {
-				GameObject drop = build.Obj("drop", shot.charEffect.transform);
-				build.Body(drop);
-				drop.AddComponent<smokePhysics>();
-				build.Prefab(drop);
-			}
-			return shot.charEffect;
-		});
-		build.Cached("spark path", () => shot.wallEffect.AddComponent<velocity>()).vel = new Vector3(0, 4, 0);
+		shot.charEffect.AddComponent<bloodEffectInitializer>().explodeyNess = 4;
+		for (int i = 0; i < 3; i++) {
+			GameObject drop = build.Obj("drop", shot.charEffect.transform);
+			build.Body(drop);
+			drop.AddComponent<smokePhysics>();
+			build.Prefab(drop);
+		}
+		shot.wallEffect.AddComponent<velocity>().vel = new Vector3(0, 4, 0);
 		// The Annihilator's black hole: no script fires it (the gun spits loot), so it is only built,
 		// as the gun's shot would be.
 		build.Cached("black hole", () => {
