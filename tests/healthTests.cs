@@ -21,19 +21,12 @@ public class healthTests : world {
 		return copy.GetComponent<health>();
 	}
 
+	// Start gives the child a messenger to the root; its damage takes armor first.
 	[Fact]
-	public void StartGivesChildrenAMessengerToTheRoot () {
-		health h = Spawn(3, 0, false);
-		healthMessenger m = h.transform.FindChild("Hitbox").GetComponent<healthMessenger>();
-		Assert.NotNull(m);
-		Assert.Same(h.gameObject, m.target);
-		NoErrors();
-	}
-
-	[Fact]
-	public void DamageTakesArmorFirstThenHealth () {
+	public void MessengerDamageTakesArmorFirstThenHealth () {
 		health h = Spawn(3, 1, false);
 		healthMessenger m = h.transform.FindChild("Hitbox").GetComponent<healthMessenger>();
+		Assert.Same(h.gameObject, m.target);
 		m.takeDamage(1);
 		Assert.Equal(0f, h.armor);
 		Assert.Equal(3f, h.currentHealth);
