@@ -9,37 +9,22 @@ public class achievementTests : world {
 		return GameObject.Find("Popup(Clone)");
 	}
 
-	static achievementData Cheevos () {
-		return GameObject.Find("Achievements").GetComponent<achievementData>();
-	}
-
-	// Every enemy's health to 0 through its healthMessenger, as a bomb's blast would.
-	static void KillAll (roomData room) {
-		for (int round = 0; round < 30 && room.enemies > 0; round++) {
-			foreach (health h in (health[])Object.FindObjectsOfType(typeof(health))) {
-				healthMessenger m = h.GetComponent<healthMessenger>();
-				if (h.tag != "Player" && h.currentHealth > 0 && m) m.takeDamage(h.currentHealth + h.armor + 1, 0, true);
-			}
-			driver.Wait(10);
-		}
-	}
-
 	// A room next to the spawn room, cleared without firing and without a hit: "Good Start" shows
 	// (and "Pacifist" waits behind it), both are saved, and the next run shows them as unlocked.
 	[Fact]
 	public void ClearedRoomIsAnnouncedReportedSavedAndShownNextRun () {
 		achievementService.unlocked.Clear();
-		GameObject p = game.Play(prefsFile);
+		game.Play(prefsFile);
 		driver.Wait(60);
 		floorGenerator gen = GameObject.Find("Spawn Room(Clone)").GetComponent<floorGenerator>();
 		roomData room = gen.instantiatedRooms.Find(r => r.name.StartsWith("Room ")).GetComponent<roomData>();
-		p.transform.position = room.transform.position + new Vector3(0, 1, 0);
-		for (int i = 0; i < 60 && !room.spawnedEnemies; i++) driver.Wait(1);
+		floorTests.Enter(room);
+		driver.Wait(room.enemySpawners.Length + 1);
 		Assert.True(room.spawnedEnemies);
 		Assert.Null(Popup());
-		KillAll(room);
-		driver.Wait(5);
-		achievementData a = Cheevos();
+		floorTests.Clear(room);
+		driver.Wait(3);
+		achievementData a = game.Cheevos;
 		Assert.True(a.goodStart && a.pacifist);
 		GameObject popup = Popup();
 		Assert.Same(GameObject.Find("GUI Camera").transform, popup.transform.parent);
@@ -52,7 +37,7 @@ public class achievementTests : world {
 
 		achievementService.unlocked.Clear();
 		menuScript m = game.ToMenu(prefsFile);
-		Assert.True(Cheevos().goodStart && Cheevos().pacifist);
+		Assert.True(game.Cheevos.goodStart && game.Cheevos.pacifist);
 		Assert.Contains("pacifist", achievementService.unlocked);
 		driver.Click("5 Unlocks");
 		Assert.Same(m.goodStartGot, m.goodStart.sharedMaterial.mainTexture);
@@ -64,7 +49,7 @@ public class achievementTests : world {
 	achievementData Menu () {
 		achievementService.unlocked.Clear();
 		game.ToMenu(prefsFile);
-		return Cheevos();
+		return game.Cheevos;
 	}
 
 	// The combined ones follow their parts.

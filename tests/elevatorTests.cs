@@ -41,7 +41,7 @@ public class elevatorTests : world {
 		Assert.Same(lift, GameObject.Find("Spawn Elevator"));
 		Assert.Same(gen.transform, lift.transform.parent);
 		Assert.Same(lift.GetComponent<elevatorScript>().red, lift.transform.FindChild("Floor Indicator").FindChild("2").renderer.sharedMaterial);
-		Assert.True(GameObject.Find("Achievements").GetComponent<achievementData>().bottomFeeder);
+		Assert.True(game.Cheevos.bottomFeeder);
 		Assert.Contains(gen.instantiatedRooms, r => r != null && r.GetComponent<roomData>().isBossRoom);
 		NoErrors();
 	}

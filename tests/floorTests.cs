@@ -114,7 +114,7 @@ public class floorTests : world {
 		Assert.True(room.cleared.activeSelf);
 		foreach (GameObject door in room.door)
 			if (door.activeSelf) Assert.False(door.transform.FindChild("collision").collider.enabled);
-		Assert.True(GameObject.Find("Achievements").GetComponent<achievementData>().pacifist);
+		Assert.True(game.Cheevos.pacifist);
 		NoErrors();
 	}
 

@@ -7,6 +7,7 @@ public static class game {
 	static readonly FieldInfo picked = typeof(menuScript).GetField("character", BindingFlags.Instance | BindingFlags.NonPublic);
 
 	public static menuScript Menu { get { return GameObject.Find("Menu").GetComponent<menuScript>(); } }
+	public static achievementData Cheevos { get { return GameObject.Find("Achievements").GetComponent<achievementData>(); } }
 
 	// The first scene, a key to skip the movie, then the "Menu" scene started (main menu showing).
 	public static menuScript ToMenu (string prefsPath) {

@@ -18,8 +18,6 @@ public class itemTests : world {
 	// Where the player looks, within the 3 units that "Use" reaches.
 	Vector3 Ahead { get { return c.cam.transform.position + c.cam.transform.forward * 2; } }
 
-	static achievementData Cheevos { get { return GameObject.Find("Achievements").GetComponent<achievementData>(); } }
-
 	static GameObject Prefab (string field) {
 		return (GameObject)typeof(itemSpawner).GetField(field).GetValue(itemPrefabs.Spawner().GetComponent<itemSpawner>());
 	}
@@ -40,36 +38,29 @@ public class itemTests : world {
 
 	// ---- The jobs ----
 
+	// Too poor, the player leaves it; with the price, "Use" takes it.
 	[Fact]
 	public void UseBuysTheItemLookedAtForItsPrice () {
 		Play();
 		itemPickup hook = Spawn("hook", Ahead);
 		driver.Wait(1);
-		c.money = 150;
-		float damage = c.damage;
-		driver.Run("Use");
-		driver.Wait(1);
-		Assert.True(hook == null);
-		Assert.Equal(0, c.money);
-		Assert.True(c.hook);
-		Assert.True(Cheevos.hook);
-		Assert.Equal(damage + 0.15f, c.damage, 3);
-		Assert.Equal("Hook", GameObject.Find("Item Name(Clone)").GetComponent<TextMesh>().text);
-		NoErrors();
-	}
-
-	[Fact]
-	public void TooPoorAPlayerLeavesTheItem () {
-		Play();
-		itemPickup hook = Spawn("hook", Ahead);
-		driver.Wait(1);
 		c.money = 149;
+		float damage = c.damage;
 		driver.Run("Use");
 		driver.Wait(1);
 		Assert.False(hook == null);
 		Assert.Equal(149, c.money);
 		Assert.False(c.hook);
-		Assert.False(Cheevos.hook);
+		Assert.False(game.Cheevos.hook);
+		c.money = 150;
+		driver.Run("Use");
+		driver.Wait(1);
+		Assert.True(hook == null);
+		Assert.Equal(0, c.money);
+		Assert.True(c.hook);
+		Assert.True(game.Cheevos.hook);
+		Assert.Equal(damage + 0.15f, c.damage, 3);
+		Assert.Equal("Hook", GameObject.Find("Item Name(Clone)").GetComponent<TextMesh>().text);
 		NoErrors();
 	}
 
@@ -132,7 +123,7 @@ public class itemTests : world {
 		NoErrors();
 	}
 
-	// "Use" on the lever: $10, the reels spin and stop on faces.
+	// "Use" on the lever, prompted: $10, the reels spin and stop on faces.
 	[Fact]
 	public void LeverPullTakesTenDollarsAndTheReelsStop () {
 		Play();
@@ -140,6 +131,7 @@ public class itemTests : world {
 		itemPrefabs.FillCasinoRoom(room);
 		oneArmedBandit bandit = room.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>();
 		driver.Wait(1);
+		Assert.Contains("Press [Use] to pull lever ($10)", GUI.labels);
 		c.money = 15;
 		driver.Run("Use");
 		Assert.Equal(5, c.money);

@@ -95,7 +95,7 @@ public class propTests : world {
 	[Fact]
 	public void PopupLeavesAfterItsLife () {
 		Play();
-		GameObject.Find("Achievements").GetComponent<achievementData>().goodStart = true;
+		game.Cheevos.goodStart = true;
 		driver.Wait(1);
 		GameObject popup = GameObject.Find("Popup(Clone)");
 		Vector3 shown = popup.transform.position;

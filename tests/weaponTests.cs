@@ -204,9 +204,10 @@ public class weaponTests : world {
 		NoErrors();
 	}
 
-	// Within reach, a gun shows its prompt and "Use" takes it, dropping the held one; a lever is pulled for $10.
+	// Within reach, a gun shows its prompt and "Use" takes it, dropping the held one (the lever's
+	// prompt and pull: itemTests.LeverPullTakesTenDollarsAndTheReelsStop).
 	[Fact]
-	public void UseTakesTheItemOrPullsTheLever () {
+	public void UseTakesTheItemLookedAt () {
 		Play();
 		GameObject m14 = itemPrefabs.Weapon("M14");
 		m14.GetComponent<itemPickup>().free = true;
@@ -221,14 +222,6 @@ public class weaponTests : world {
 		Assert.True(c.m14.gameObject.activeSelf);
 		Assert.Equal(1, Count("Grenade Launcher(Clone)"));
 		Assert.Equal(0, Count("M14(Clone)"));
-
-		GameObject casino = build.Obj("Casino", null, c.cam.transform.position + new Vector3(-1.25f, -1.75f, -1.25f));
-		itemPrefabs.FillCasinoRoom(casino);
-		driver.Wait(1);
-		Assert.Contains("Press [Use] to pull lever ($10)", GUI.labels);
-		driver.Run("Use");
-		Assert.Equal(15, c.money);
-		Assert.Equal("Untagged", casino.transform.FindChild("One Armed Bandit").GetComponent<oneArmedBandit>().arm.tag);
 		NoErrors();
 	}
 
