@@ -41,8 +41,7 @@ public static class driver {
 		Input.SetMouseButton(0, true);
 		Host.Step();
 		Input.SetMouseButton(0, false);
-		Host.Step();
-		Host.Step(1);
+		Host.Step(2);
 		return true;
 	}
 

@@ -123,17 +123,12 @@ public class elevatorTests : world {
 		Assert.True(lift.GetComponent<elevatorScript>().finalBoss);
 		Player.transform.position = lift.transform.position + new Vector3(0, 2, 0);
 		// 5 s in the elevator, then the 104 s of credits, at 0.25 s a frame.
-		float step = Host.frameTime;
-		try {
-			Host.frameTime = 0.25f;
-			driver.Wait(24);
-			Assert.Equal("You (didn't really) win!", GameObject.Find("Credits Victory Text").GetComponent<TextMesh>().text);
-			Assert.Equal(1, PlayerPrefs.GetInt("gottaGoFast", 0));
-			Assert.False(Player.GetComponent<controls>().enabled);
-			driver.Wait(420);
-		} finally {
-			Host.frameTime = step;
-		}
+		Host.frameTime = 0.25f;
+		driver.Wait(24);
+		Assert.Equal("You (didn't really) win!", GameObject.Find("Credits Victory Text").GetComponent<TextMesh>().text);
+		Assert.Equal(1, PlayerPrefs.GetInt("gottaGoFast", 0));
+		Assert.False(Player.GetComponent<controls>().enabled);
+		driver.Wait(420);
 		Assert.True(game.Menu.mainMenu);
 		Assert.Null(GameObject.Find("Player"));
 		Assert.Null(GameObject.Find("Spawn Room(Clone)"));

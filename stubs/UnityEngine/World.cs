@@ -212,8 +212,10 @@ namespace UnityEngine {
 		public static System.Action<string> sceneLoader;
 		public static bool quitRequested;
 
-		// A fresh world: no objects, time at 0, no input, PlayerPrefs read from the given file.
+		// A fresh world: no objects, time at 0 with the default frame time, no input, PlayerPrefs read from
+		// the given file.
 		public static void Reset (string prefsPath) {
+			frameTime = 1f / 60f;
 			World.Clear();
 			World.errors.Clear();
 			Time.Reset();
