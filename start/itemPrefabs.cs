@@ -179,8 +179,11 @@ public static class itemPrefabs {
 		});
 	}
 
-	// The loot and powerup prefabs that an enemy or prop drops (the odds are the enemy's).
+	// The loot and powerup prefabs that an enemy or prop drops, and the odds: each a one-in-N roll
+	// for 1..max of its kind, a powerup rarer.
 	public static void FillLoot (spawnObjectsOnDeath s) {
+		s.healthChance = 6; s.armorChance = 6; s.bombChance = 8; s.moneyChance = 3; s.ammoChance = 4; s.powerupChance = 25;
+		s.maxHealth = 2; s.maxArmor = 2; s.maxBombs = 1; s.maxMoney = 3; s.maxAmmo = 2;
 		s.health = Loot<addHealth>("Heart");
 		s.armor = Loot<addArmor>("Armor");
 		s.bomb = Loot<addBomb>("Bomb Pickup");

@@ -11,6 +11,7 @@ public static class startProgram {
 		if (string.IsNullOrEmpty(prefs))
 			prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "game-start", "playerprefs.txt");
 		scenes.Boot(prefs);
+		UnityEngine.Random.seed = Environment.TickCount;	// a new game each launch, as the engine seeds it
 		string line;
 		while (!Host.quitRequested && (line = Console.In.ReadLine()) != null)
 			driver.Run(line);

@@ -123,6 +123,33 @@ public class itemTests : world {
 		NoErrors();
 	}
 
+	// With the start's odds, deaths in a row drop varying sets, and a heart drop is 1..maxHealth.
+	[Fact]
+	public void LootRollsItsOddsAtEachDeath () {
+		GameObject p = Play();
+		HashSet<string> sets = new HashSet<string>();
+		for (int n = 0; n < 30; n++) {
+			GameObject dead = build.Obj("Dead One", null, p.transform.position + new Vector3(40, 0, 40));
+			spawnObjectsOnDeath drops = dead.AddComponent<spawnObjectsOnDeath>();
+			itemPrefabs.FillLoot(drops);
+			driver.Wait(1);
+			int[] before = Loot();
+			Object.Destroy(dead);
+			driver.Wait(1);
+			int[] after = Loot();
+			for (int i = 0; i < after.Length; i++) after[i] -= before[i];
+			if (after[0] > 0) Assert.InRange(after[0], 1, drops.maxHealth);
+			sets.Add(string.Join(",", after));
+		}
+		Assert.True(sets.Count > 1);
+		NoErrors();
+	}
+
+	static int[] Loot () {
+		System.Type[] kinds = { typeof(addHealth), typeof(addArmor), typeof(addBomb), typeof(addMoney), typeof(addAmmo) };
+		return System.Array.ConvertAll(kinds, t => Object.FindObjectsOfType(t).Length);
+	}
+
 	// "Use" on the lever, prompted: $10, the reels spin and stop on faces.
 	[Fact]
 	public void LeverPullTakesTenDollarsAndTheReelsStop () {
