@@ -137,7 +137,7 @@ public class bulletTracker : MonoBehaviour {
 				// Walls always stop piercing, so the bullet ends here unless it bounces or is
 				// noKill.
 				piercing = false;}
-			if(isRetrievable && !piercing){
+			if(isRetrievable && !piercing && !bounce && (!noHurtPlayer || hitInfo.collider.tag!="Player")){
 				Instantiate (deadBody, myTransform.position, myTransform.rotation);
 			}
 			
@@ -185,6 +185,6 @@ public class bulletTracker : MonoBehaviour {
 	  aSource.pitch = pitch;
 	  aSource.volume = volume;
 	  aSource.Play(); // start the sound
-	  Destroy(tempGO, clip.length); // destroy object after clip duration
+	  Destroy(tempGO, clip.length / pitch); // destroy object after clip duration at this pitch
 	}
 }

@@ -318,6 +318,26 @@ public class weaponTests : world {
 		NoErrors();
 	}
 
+	// A thrown trident lies once, where it stops: not at each bounce (Flipper), nor where it passes
+	// through a player it may not hurt (who would have it back at once).
+	[Fact]
+	public void ThrownTridentLiesOnceWhereItStops () {
+		Play();
+		Take("Trident");
+		c.flipper = true;
+		Hold("Fire", 20);
+		driver.Run("");
+		for (int i = 0; i < 300 && Count("TRIDENT") > 0; i++) driver.Run("");
+		Assert.Equal(1, Count("tridentBody(Clone)"));
+		GameObject shot = (GameObject)Object.Instantiate(c.thrownTrident, c.cam.transform.position - Vector3.forward * 3, Quaternion.identity);
+		shot.GetComponent<bulletTracker>().noHurtPlayer = true;
+		shot.rigidbody.velocity = Vector3.forward * 20;
+		for (int i = 0; i < 300 && shot; i++) driver.Run("");
+		Assert.Equal(2, Count("tridentBody(Clone)"));
+		Assert.False(c.hasTrident);
+		NoErrors();
+	}
+
 	// The thrown sickle slows, turns home and gives the sickle back on reaching the player.
 	[Fact]
 	public void ThrownSickleComesBack () {
