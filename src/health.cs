@@ -111,14 +111,14 @@ public class health : MonoBehaviour {
 		if(drawHealth){
 		for(int i = 0; i < fullHearts.Length; i++){
 			
-				// Shown hearts are health divided by shownDamageMultiplier; slots past maxHealth
-				// are hidden.
+				// Shown hearts are health divided by shownDamageMultiplier; slots past maxHealth,
+				// divided the same way, are hidden.
 				if(i < currentHealth / shownDamageMultiplier){
 					fullHearts[i].SetActive(true);
 					emptyHearts[i].SetActive(false);
 				}
 				else{
-					if(i < maxHealth){
+					if(i < maxHealth / shownDamageMultiplier){
 					
 					fullHearts[i].SetActive(false);
 					emptyHearts[i].SetActive(true);

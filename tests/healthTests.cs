@@ -1,4 +1,4 @@
-// The rules every job rests on: health labels its children, damage takes armor first, i-frames.
+// The rules every job rests on: health labels its children, damage takes armor first, i-frames, hearts.
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +33,26 @@ public class healthTests : world {
 		Host.Step();
 		m.takeDamage(1);
 		Assert.Equal(2f, h.currentHealth);
+		NoErrors();
+	}
+
+	// Drawn at a shown multiplier of 2, a full 4 health is two full hearts and no empty ones.
+	[Fact]
+	public void HeartsShowHealthOverTheShownMultiplier () {
+		health h = build.Obj("Target").AddComponent<health>();
+		h.currentHealth = h.maxHealth = 4;
+		h.shownDamageMultiplier = 2;
+		h.drawHealth = true;
+		h.fullHealth = build.Obj("Full").transform;
+		h.emptyHealth = build.Obj("Empty").transform;
+		for (int i = 1; i <= 4; i++) {
+			build.Obj(i.ToString(), h.fullHealth);
+			build.Obj(i.ToString(), h.emptyHealth);
+		}
+		Host.Step(2);
+		string shown = "";
+		for (int i = 1; i <= 4; i++) shown += (h.fullHealth.FindChild(i.ToString()).gameObject.activeSelf ? "F" : "") + (h.emptyHealth.FindChild(i.ToString()).gameObject.activeSelf ? "E" : "") + ".";
+		Assert.Equal("F.F...", shown);
 		NoErrors();
 	}
 
