@@ -8,11 +8,12 @@ public class addAmmo : MonoBehaviour {
 	public AudioClip deathSound;
 	
 	private AudioSource source;
+	bool taken;	// Destroy waits for the frame's end; stay and enter may both come first
 
 
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.name == "Player")
+		if(other.name == "Player" && !taken)
 		{
 			// The cap check is only on entry, so a charge of 98 of 100 can end at 103 or 108.
 			if(other.GetComponent<controls>().superCharge < other.GetComponent<controls>().maxSuperCharge || other.GetComponent<controls>().bottleOpener)
@@ -25,6 +26,7 @@ public class addAmmo : MonoBehaviour {
 				}
 				
 				source.PlayOneShot(deathSound);
+				taken = true;
 				Destroy(gameObject);
 			}
 		}
@@ -36,7 +38,7 @@ public class addAmmo : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
-		if(other.name == "Player")
+		if(other.name == "Player" && !taken)
 		{
 			if(other.GetComponent<controls>().superCharge < other.GetComponent<controls>().maxSuperCharge || other.GetComponent<controls>().bottleOpener)
 			{
@@ -48,6 +50,7 @@ public class addAmmo : MonoBehaviour {
 				}
 				
 				source.PlayOneShot(deathSound);
+				taken = true;
 				Destroy(gameObject);
 			}
 		}

@@ -8,15 +8,17 @@ public class addHealth : MonoBehaviour {
 	public AudioClip deathSound;
 	
 	private AudioSource source;
+	bool taken;	// Destroy waits for the frame's end; stay and enter may both come first
 
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.name == "Player")
+		if(other.name == "Player" && !taken)
 		{
 			if(other.GetComponent<health>().currentHealth < other.GetComponent<health>().maxHealth || !other.GetComponent<health>().limitHealth)
 			{
 				other.GetComponent<health>().currentHealth++;
 				source.PlayOneShot(deathSound);
+				taken = true;
 				Destroy(gameObject);
 			}
 		}
@@ -28,12 +30,13 @@ public class addHealth : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
-		if(other.name == "Player")
+		if(other.name == "Player" && !taken)
 		{
 			if(other.GetComponent<health>().currentHealth < other.GetComponent<health>().maxHealth || !other.GetComponent<health>().limitHealth)
 			{
 				other.GetComponent<health>().currentHealth++;
 				source.PlayOneShot(deathSound);
+				taken = true;
 				Destroy(gameObject);
 			}
 		}
