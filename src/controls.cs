@@ -354,10 +354,9 @@ public class controls : MonoBehaviour {
 	/// a 5-unit dash. New taps are ignored until the previous dash has decayed below 0.1.
 	/// </summary>
 	private void executeDash(){
-		// Axes are crossed here: gfX mixes the forward axis with gamepad left/right, so it is not
-		// the same pairing as in move().
-		var gfX = Input.GetAxisRaw("Walk forward/backward") + Input.GetAxis("Gamepad left/right");
-		var gfY = Input.GetAxisRaw("Strafe left/right") - Input.GetAxis("Gamepad forward/backward");
+		// gfX is the forward axis and gfY the sideways one, each with its gamepad axis as in move().
+		var gfX = Input.GetAxisRaw("Walk forward/backward") - Input.GetAxis("Gamepad forward/backward");
+		var gfY = Input.GetAxisRaw("Strafe left/right") + Input.GetAxis("Gamepad left/right");
 		
 		if (Time.time > lastTapFwdTime + 0.25f){
 			tapFwdToRun = false;
@@ -1602,9 +1601,9 @@ public class controls : MonoBehaviour {
 	GameObject myCannonLight;
 	
 	/// <summary>
-	/// Cannon timing uses unscaled rateOfFire: the press sets 3.1 and the shot fires as the timer
-	/// passes below 0.5, so about 2.6 seconds of windup. Then it resets to 0 to allow the next
-	/// press. Each shot costs 33 charge.
+	/// Cannon timing uses unscaled rateOfFire: the press sets 3.1 and the shot fires once the timer
+	/// is below 0.5 with the windup's light up, so about 2.6 seconds of windup (or on the swap back).
+	/// Then it resets to 0 to allow the next press. Each shot costs 33 charge.
 	/// </summary>
 	private void fireCannon(){
 		altFireRate -= Time.deltaTime;
@@ -1618,7 +1617,7 @@ public class controls : MonoBehaviour {
 			altFireRate = 3.1f;
 		}
 		
-		if(altFireRate < 0.5f && altFireRate > 0){
+		if(altFireRate < 0.5f && myCannonLight){
 			shakyNess = 1.5f;
 			
 			usedNonMele = true;
