@@ -330,10 +330,10 @@ public class itemPickup : MonoBehaviour {
 						
 						}
 					// Once the cursor reaches x -9.395 the row is full. The cursor resets to x
-					// -2.15 one row lower (0.5725 - 0.31 = 0.2625).
+					// -2.15 one row lower (from the first, 0.5725 - 0.31 = 0.2625).
 					if (Mathf.Abs(trans.localPosition.x - (-9.394999f)) < 0.3f)
 					{	
-					trans.localPosition =new Vector3(-2.15f,0.5724967f,0);
+					trans.localPosition =new Vector3(-2.15f,trans.localPosition.y,0);
 					trans.localPosition -= Vector3.up*0.31f;
 					}
 				GameObject newGui; 
@@ -1473,9 +1473,8 @@ public class itemPickup : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(pickupSound, transform.position);
 				Destroy(gameObject);
 			}
-				// Balances of 10000 or more come only from free or touch pickups, so those are
-				// never charged. A price of 0 also charges nothing.
-				if (money < 10000 && cost > 0)
+				// Free items are never charged. A price of 0 also charges nothing.
+				if (!free && cost > 0)
 				{	
 					
 					
