@@ -620,7 +620,9 @@ public class floorGenerator : MonoBehaviour
                                 superBossRoom = true;
                             }
                         }
-                        else
+                        // Only an ordinary call builds one; a special roll that placed nothing (a casino
+                        // in mode 0, a super boss before childAbuse) builds nothing here.
+                        else if (OVERRIDE == "")
                         {
                             // Ordinary rooms come from a block of 25 prefabs per level. Level 3
                             // uses indices 50 to 74, since the upper bound is exclusive.

@@ -1617,8 +1617,11 @@ public class menuScript : MonoBehaviour {
 		}
 		
 		if(GameObject.Find("Player")){
-			// Destroy is deferred to the end of the frame, unlike DestroyImmediate above.
-			Destroy(GameObject.Find("Player"));
+			// Destroy is deferred to the end of the frame, unlike DestroyImmediate above, so the old
+			// player gives up its name first and "Player" finds only the new one.
+			GameObject oldPlayer=GameObject.Find("Player");
+			oldPlayer.name="Old Player";
+			Destroy(oldPlayer);
 		}
 		
 		if(!credits) characterSelect=true;

@@ -42,6 +42,6 @@ public class painfulGround : MonoBehaviour {
 	
 
 	void Update () {
-		timer -= Time.deltaTime;
+	
 	}
 }

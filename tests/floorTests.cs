@@ -149,4 +149,19 @@ public class floorTests : world {
 		Assert.Single(System.Array.FindAll(gen.traps, t => t));
 		NoErrors();
 	}
+
+	// A roll for a room the run does not have (a casino in Classic, a super boss before childAbuse)
+	// builds nothing: no ordinary rooms past the cap.
+	[Fact]
+	public void ASpecialRoomTheRunLacksAddsNoOrdinaryRooms () {
+		foreach (string mode in new[] { "Classic", "Hardcore" }) {
+			floorGenerator gen = Stage(prefsFile, 4, mode);
+			game.Cheevos.childAbuse = mode == "Classic";
+			for (int floor = 0; floor < 8; floor++) {
+				Next(gen);
+				Assert.InRange(Ordinary(gen), 1, gen.maxRooms);
+			}
+		}
+		NoErrors();
+	}
 }

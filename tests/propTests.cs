@@ -45,7 +45,7 @@ public class propTests : world {
 		float full = h.currentHealth;
 		driver.Wait(3);
 		Assert.Equal(full - 1, h.currentHealth);
-		driver.Wait(20);
+		driver.Wait(50);
 		Assert.Equal(full - 1, h.currentHealth);
 		driver.Wait(20);
 		Assert.Equal(full - 2, h.currentHealth);
