@@ -187,7 +187,7 @@ public class achievementData : MonoBehaviour {
 			UnlockAchievement("completionist");
 		if(heavyHitter)
 			UnlockAchievement("heavyhitter");
-		if(frugal && !frugalGot)
+		if(frugal)
 			UnlockAchievement("frugal");
 		if(whoYaGonnaCall)
 			UnlockAchievement("whoyagonnacall");
@@ -201,7 +201,7 @@ public class achievementData : MonoBehaviour {
 			UnlockAchievement("monsterhunter");
 		if(findersKeepers)
 			UnlockAchievement("finderskeepers");
-		if(oneManArmory && !oneManArmoryGot)
+		if(oneManArmory)
 			UnlockAchievement("onemanarmory");
 		if(paraNUT)
 			UnlockAchievement("paranut");

@@ -6,8 +6,8 @@ public class explosiveBarrel : MonoBehaviour {
 	
 	health myHealth;
 	
-	// Use this for initialization
-	void Start () {
+	// Awake, so the child's fire is tuned before its Start builds the pool of lifetime particles.
+	void Awake () {
 		myHealth = GetComponent<health>();
 		// Tunes the fire emitter on the child object, which must be named "Code and stuff".
 		transform.FindChild("Code and stuff").GetComponent<fire>().lifetime = 10;

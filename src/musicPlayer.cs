@@ -15,8 +15,8 @@ public class musicPlayer : MonoBehaviour {
         {
             int songToPlay = Random.Range(0,songs.Length);
             // A repeat pick is skipped and retried next frame, so the same song never plays twice
-            // in a row.
-            if (songToPlay != lastSong)
+            // in a row, unless it is the only one.
+            if (songToPlay != lastSong || songs.Length == 1)
             {
                 audio.clip = songs[songToPlay];
                 audio.Play();

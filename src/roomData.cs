@@ -714,10 +714,9 @@ public class roomData : MonoBehaviour {
 		}
 		for (int i = 0; i < 4; i++){
 			Collider[]hitColliders = Physics.OverlapSphere(checks[i].position, 12);
-			// Only the first collider hit at each exit is checked here, unlike the full scan in
-			// Update. If that collider is not part of a room, the neighbour is not revealed.
-			if (hitColliders.Length > 0){
-			    Transform parent = hitColliders[0].transform;
+			// Every collider hit at each exit is checked, as in the full scan in Update.
+			for (int j = 0; j < hitColliders.Length; j++){
+			    Transform parent = hitColliders[j].transform;
 
 			    while (parent.parent != null)
 			        parent = parent.parent;
