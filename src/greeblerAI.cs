@@ -76,6 +76,8 @@ public class greeblerAI : MonoBehaviour {
 					nextCharge = Random.Range(6, 9); //reset timer
 					fishy["Greebler_chomp"].time = 0; //make sure the open his mouth animation can be played again later
 					gaping = false; //not open his mouth anymore
+					lamp1.intensity = 0; //lights out while he wanders
+					lamp2.intensity = 0;
 					// Guarantees at least 1 s of wandering after a charge before the next dump.
 					if(nextFish < 1){ //if his timer for the next fish dump is less than 1 sec
 						nextFish = 1; //make it 1, so we can do a fish dump right after doing the fish dump but not in the middle of charging twards the player

@@ -78,9 +78,9 @@ public class omniAI : MonoBehaviour {
 						tentacles[i].enabled = false;	
 					}
 				}
-				if(slapCooldown > -0.5f){
+				if(slapCooldown < 0){ //not once just reset to 3
 					for(int i = 0; i < tentacles.Length;i++){
-						tentacles[i].enabled = true;	
+						tentacles[i].enabled = slapCooldown > -0.5f;	
 					}
 				}
 

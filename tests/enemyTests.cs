@@ -147,6 +147,26 @@ public class enemyTests : world {
 		NoErrors();
 	}
 
+	// Attacks end with their windows: Greebler's lamps are lit only for the 1.5 s before his lunge,
+	// not while he wanders after it; Omni's tentacles hit only in the slap's first half second.
+	[Fact]
+	public void BossAttacksEndWithTheirWindows () {
+		Enter("Greebler", "Omni");
+		greeblerAI greebler = GameObject.Find("Greebler(Clone)").GetComponent<greeblerAI>();
+		omniAI omni = GameObject.Find("Omni(Clone)").GetComponent<omniAI>();
+		int lit = 0, slaps = 0;
+		for (int i = 0; i < 540; i++) {
+			driver.Wait(1);
+			if (greebler.lamp1.intensity > 0) lit++;
+			bool window = omni.slapCooldown < 0 && omni.slapCooldown > -0.5f;
+			Assert.Equal(window, omni.tentacles[0].enabled);
+			if (window) slaps++;
+		}
+		Assert.InRange(lit, 80, 95);
+		Assert.True(slaps > 0);
+		NoErrors();
+	}
+
 	// The ghost takes no bullets (no messenger, layer 2, untagged) until the player has the knife.
 	[Fact]
 	public void GhostIsBulletProofUntilThePlayerHasTheKnife () {
