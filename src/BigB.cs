@@ -101,7 +101,7 @@ public class BigB : MonoBehaviour {
 				else
 				{
 					//start the next volley, count down
-					fireRate = Random.Range(2, 3);
+					fireRate = Random.Range(2f, 3f);
 					numShots = bulletOrigins.Length - 1;
 					anm["big_B_attack"].time = 0;
 					anm.CrossFade("big_B_attack");
