@@ -36,7 +36,7 @@ public class rustleAI : MonoBehaviour {
 	float nextVomit;
 
 	bool vomiting;
-	int numShots;
+	int numShots = 12;
 
 	public GameObject lavaBall;
 
@@ -85,8 +85,7 @@ public class rustleAI : MonoBehaviour {
 						// Rewinding the clip makes the next vomit start with the 0.25 second
 						// wind-up again.
 						anm["Rustle_attack"].time = 0;
-						// The first vomit fires nothing, since numShots starts at zero; later ones
-						// fire 12.
+						// Every vomit, the first too, fires 12.
 						numShots = 12;
 						
 						randomDir = new Vector3(Random.Range(-speed/3,speed/3),Random.Range(-speed/3,speed/3),Random.Range(-speed/3,speed/3));
