@@ -33,7 +33,7 @@ public class warHeadAI : MonoBehaviour
 			if(changeDirection<=0)
 			{
 			// y is 0, so movement stays horizontal.
-			randomDir = new Vector3(Random.Range(-10,10),0,Random.Range(-10,10));
+			randomDir = new Vector3(Random.Range(-10f,10f),0,Random.Range(-10f,10f));
 			randomDir=randomDir.normalized*20; 
 			changeDirection=Random.Range(1.0f,2.0f);
 			}
@@ -42,8 +42,11 @@ public class warHeadAI : MonoBehaviour
 			{
 				changeDirection=0;
 			}
-			// Faces its last velocity, not the new direction.
-			myTransform.rotation=Quaternion.Lerp(myTransform.rotation,Quaternion.LookRotation(myBody.velocity.normalized),Time.deltaTime*15.0f);
+			// Faces its last velocity, not the new direction; at rest it keeps its facing.
+			if(myBody.velocity.normalized!=Vector3.zero)
+			{
+				myTransform.rotation=Quaternion.Lerp(myTransform.rotation,Quaternion.LookRotation(myBody.velocity.normalized),Time.deltaTime*15.0f);
+			}
 			myBody.velocity=randomDir;
 		}
 		else
