@@ -78,7 +78,7 @@ public class omniAI : MonoBehaviour {
 						tentacles[i].enabled = false;	
 					}
 				}
-				if(slapCooldown < 0){ //not once just reset to 3
+				if(slapCooldown < 0){ //not on the frame it was reset to 3
 					for(int i = 0; i < tentacles.Length;i++){
 						tentacles[i].enabled = slapCooldown > -0.5f;	
 					}
