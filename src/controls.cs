@@ -354,15 +354,15 @@ public class controls : MonoBehaviour {
 	/// a 5-unit dash. New taps are ignored until the previous dash has decayed below 0.1.
 	/// </summary>
 	private void executeDash(){
-		// gfX is the forward axis and gfY the sideways one, each with its gamepad axis as in move().
-		var gfX = Input.GetAxisRaw("Walk forward/backward") - Input.GetAxis("Gamepad forward/backward");
-		var gfY = Input.GetAxisRaw("Strafe left/right") + Input.GetAxis("Gamepad left/right");
+		// forwardInput is the forward axis and sideInput the sideways one, each with its gamepad axis as in move().
+		var forwardInput = Input.GetAxisRaw("Walk forward/backward") - Input.GetAxis("Gamepad forward/backward");
+		var sideInput = Input.GetAxisRaw("Strafe left/right") + Input.GetAxis("Gamepad left/right");
 		
 		if (Time.time > lastTapFwdTime + 0.25f){
 			tapFwdToRun = false;
 		}
 		if(dash.magnitude < 0.1f){
-			if(gfX > 0 && fwdMoving == false){
+			if(forwardInput > 0 && fwdMoving == false){
 				fwdMoving = true;
 				lastTapFwdTime = Time.time;
 				if (tapFwdToRun){
@@ -370,7 +370,7 @@ public class controls : MonoBehaviour {
 				}
 				else tapFwdToRun = true;
 			}
-			if(gfX == 0)		fwdMoving = false;
+			if(forwardInput == 0)		fwdMoving = false;
 		}
 		
 		if (Time.time > lastTapBakTime + 0.25f){
@@ -378,7 +378,7 @@ public class controls : MonoBehaviour {
 		}
 		
 		if(dash.magnitude < 0.1f){
-			if(gfX < 0 && bakMoving == false){
+			if(forwardInput < 0 && bakMoving == false){
 				bakMoving = true;
 				lastTapBakTime = Time.time;
 				if (tapBakToRun){
@@ -386,7 +386,7 @@ public class controls : MonoBehaviour {
 				}
 				else tapBakToRun = true;
 			}
-			if(gfX == 0)		bakMoving = false;
+			if(forwardInput == 0)		bakMoving = false;
 		}
 		
 		if (Time.time > lastTapRitTime + 0.25f){
@@ -394,7 +394,7 @@ public class controls : MonoBehaviour {
 		}
 		
 		if(dash.magnitude < 0.1f){
-			if(gfY > 0 && ritMoving == false){
+			if(sideInput > 0 && ritMoving == false){
 				ritMoving = true;
 				lastTapRitTime = Time.time;
 				if (tapRitToRun){
@@ -402,7 +402,7 @@ public class controls : MonoBehaviour {
 				}
 				else tapRitToRun = true;
 			}
-			if(gfY == 0)		ritMoving = false;
+			if(sideInput == 0)		ritMoving = false;
 		}
 		
 		if (Time.time > lastTapLefTime + 0.25f){
@@ -410,7 +410,7 @@ public class controls : MonoBehaviour {
 		}
 		
 		if(dash.magnitude < 0.1f){
-			if(gfY < 0 && lefMoving == false){
+			if(sideInput < 0 && lefMoving == false){
 				lefMoving = true;
 				lastTapLefTime = Time.time;
 				if (tapLefToRun){
@@ -418,7 +418,7 @@ public class controls : MonoBehaviour {
 				}
 				else tapLefToRun = true;
 			}
-			if(gfY == 0)		lefMoving = false;
+			if(sideInput == 0)		lefMoving = false;
 		}
 	}
 	
