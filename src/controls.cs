@@ -235,7 +235,7 @@ public class controls : MonoBehaviour {
 	void Start ()
 	{
 		hasTrident = true;
-		YAW = Quaternion.identity;
+		gravityRoll = Quaternion.identity;
 		GameObject.Find("Menu").GetComponent<menuScript>().loadOptions();
 		controller = GetComponent<CharacterController>();
 		myTransform = transform;
@@ -433,7 +433,7 @@ public class controls : MonoBehaviour {
 	float bunnyhop = 0;
 	bool grounded;
 	
-	Quaternion YAW = Quaternion.identity;
+	Quaternion gravityRoll = Quaternion.identity;
 	
 	float jumpHeld = 0;
 	
@@ -580,16 +580,16 @@ public class controls : MonoBehaviour {
 		if(invertGrav == 1){
 			// The camera eases into a 180 degree roll while gravity is inverted, so the view turns
 			// with the player.
-			YAW = Quaternion.Lerp(YAW, Quaternion.AngleAxis(0, Vector3.forward), Time.deltaTime * 5);
+			gravityRoll = Quaternion.Lerp(gravityRoll, Quaternion.AngleAxis(0, Vector3.forward), Time.deltaTime * 5);
 		}
 		else{
-			YAW = Quaternion.Lerp(YAW, Quaternion.AngleAxis(180, Vector3.forward), Time.deltaTime * 5);
+			gravityRoll = Quaternion.Lerp(gravityRoll, Quaternion.AngleAxis(180, Vector3.forward), Time.deltaTime * 5);
 		}
 		
 		cameraTransform.localRotation = xQuaternion;
 		cameraTransform.localRotation *= yQuaternion;
 		
-		cameraTransform.localRotation *= YAW;
+		cameraTransform.localRotation *= gravityRoll;
 		
 		gravity -= Time.deltaTime * gravitySpeed * invertGrav;
 		
