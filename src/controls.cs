@@ -718,8 +718,7 @@ public class controls : MonoBehaviour {
 					// Range with integer bounds excludes 9, so one of the eight cases 0..8 is
 					// always picked. Case 8 respawns items from itemSpawner instead of calling
 					// randomItem as the plain Dice does.
-					int random = UnityEngine.Random.Range(0, 9);
-					switch(random){
+					switch(UnityEngine.Random.Range(0, 9)){
 						case 0:
 							currentPowerup = "Assault";
 							damage *= 2;
