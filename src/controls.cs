@@ -1157,17 +1157,17 @@ public class controls : MonoBehaviour {
 			
 			usedNonMele = true;
 			
-			GameObject newshell = Instantiate(arrow ,cameraTransform.position, Quaternion.identity) as GameObject;
-			newshell.rigidbody.velocity = cameraTransform.forward * fireRate * 3;
+			GameObject newArrow = Instantiate(arrow ,cameraTransform.position, Quaternion.identity) as GameObject;
+			newArrow.rigidbody.velocity = cameraTransform.forward * fireRate * 3;
 			
-			newshell.transform.forward = newshell.rigidbody.velocity.normalized;
+			newArrow.transform.forward = newArrow.rigidbody.velocity.normalized;
 			
-			newshell.GetComponent<bulletTracker>().damage += fireRate/1.5f;
-			newshell.GetComponent<bulletTracker>().damage *= damage + rageyness;
-			newshell.GetComponent<bulletTracker>().poison = poisonDamage;
-			newshell.GetComponent<bulletTracker>().beard = beard;
-			newshell.GetComponent<bulletTracker>().bounce = flipper;
-			newshell.GetComponent<bulletTracker>().piercing = evilEye;
+			newArrow.GetComponent<bulletTracker>().damage += fireRate/1.5f;
+			newArrow.GetComponent<bulletTracker>().damage *= damage + rageyness;
+			newArrow.GetComponent<bulletTracker>().poison = poisonDamage;
+			newArrow.GetComponent<bulletTracker>().beard = beard;
+			newArrow.GetComponent<bulletTracker>().bounce = flipper;
+			newArrow.GetComponent<bulletTracker>().piercing = evilEye;
 			
 			fireRate = 0;
 			fullyCharged = false;
@@ -1207,17 +1207,17 @@ public class controls : MonoBehaviour {
 				
 				usedNonMele = true;
 				
-				GameObject newshell = Instantiate(plasma ,cameraTransform.position + (cameraTransform.right/6) - (cameraTransform.up/8), Quaternion.identity) as GameObject;
-				newshell.rigidbody.velocity = cameraTransform.forward * 40;
+				GameObject newPlasma = Instantiate(plasma ,cameraTransform.position + (cameraTransform.right/6) - (cameraTransform.up/8), Quaternion.identity) as GameObject;
+				newPlasma.rigidbody.velocity = cameraTransform.forward * 40;
 							
-				newshell.GetComponent<bulletTracker>().damage = 2;
-				newshell.GetComponent<bulletTracker>().damage *= damage + rageyness;
+				newPlasma.GetComponent<bulletTracker>().damage = 2;
+				newPlasma.GetComponent<bulletTracker>().damage *= damage + rageyness;
 				
-				newshell.GetComponent<bulletTracker>().poison = poisonDamage;
+				newPlasma.GetComponent<bulletTracker>().poison = poisonDamage;
 				
-				newshell.GetComponent<bulletTracker>().beard = beard;
-				newshell.GetComponent<bulletTracker>().bounce = flipper;
-				newshell.GetComponent<bulletTracker>().piercing = evilEye;
+				newPlasma.GetComponent<bulletTracker>().beard = beard;
+				newPlasma.GetComponent<bulletTracker>().bounce = flipper;
+				newPlasma.GetComponent<bulletTracker>().piercing = evilEye;
 				
 				gunRising = true;
 				
