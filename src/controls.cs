@@ -1266,60 +1266,60 @@ public class controls : MonoBehaviour {
 			
 			usedNonMele = true;
 			
-			// This local hides the bombs count field, so launcher shots do not use up bombs.
-			GameObject bombs;
+			// newBomb is a local, not the bombs count field, so launcher shots do not use up bombs.
+			GameObject newBomb;
 			
 			// Bomb prefab is picked from the three flags cherrybomb, hanzChainsaws and
 			// turtleShell; this must match the thrown-bomb choice at 2121.
 			if(cherrybomb){
 				if(hanzChainsaws){
 					if(turtleShell){
-						bombs = Instantiate(turtleShellchainsawCherryBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+						newBomb = Instantiate(turtleShellchainsawCherryBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 					}
 					else{
-						bombs = Instantiate(cherrysaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+						newBomb = Instantiate(cherrysaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 					}
 				}
 				else if(turtleShell){
-					bombs = Instantiate(turtleShellCherryBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+					newBomb = Instantiate(turtleShellCherryBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 				}
 				else{
-					bombs = Instantiate(cherry, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+					newBomb = Instantiate(cherry, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 				}
 			}
 			else{
 				if(hanzChainsaws){
 					if(turtleShell){
-						bombs = Instantiate(turtleShellChainSaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+						newBomb = Instantiate(turtleShellChainSaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 					}
 					else{
-						bombs = Instantiate(chainsaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+						newBomb = Instantiate(chainsaw, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 					}
 				}
 				else if(turtleShell){
-					bombs = Instantiate(turtleShellBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+					newBomb = Instantiate(turtleShellBomb, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 				}
 				else{
-					bombs = Instantiate(grenade, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
+					newBomb = Instantiate(grenade, cameraTransform.position + cameraTransform.forward/2, Quaternion.identity) as GameObject;
 				}
 			}
 
-			bombs.rigidbody.velocity = cameraTransform.forward * 20;
-			bombs.GetComponent<bomb>().poison = poisonDamage;
+			newBomb.rigidbody.velocity = cameraTransform.forward * 20;
+			newBomb.GetComponent<bomb>().poison = poisonDamage;
 			// Launcher grenades get +2 poison from poisonBombs, while thrown bombs get +1.
-			if(poisonBombs)	bombs.GetComponent<bomb>().poison += 2;
+			if(poisonBombs)	newBomb.GetComponent<bomb>().poison += 2;
 
-			if(powderKeg)	bombs.GetComponent<bomb>().powderKeg = true;
-			if(bubbleGum)	bombs.GetComponent<bomb>().bubbleGum = true;
+			if(powderKeg)	newBomb.GetComponent<bomb>().powderKeg = true;
+			if(bubbleGum)	newBomb.GetComponent<bomb>().bubbleGum = true;
 			
-			if(skull)		bombs.rigidbody.useGravity = false;
+			if(skull)		newBomb.rigidbody.useGravity = false;
 			
-			bombs.GetComponent<bomb>().damage *= damage + rageyness;
+			newBomb.GetComponent<bomb>().damage *= damage + rageyness;
 			if (flipper){
 				// This changes the prefab's shared material through the collider, so bounciness
 				// may carry over to other bombs using the same material.
-				bombs.GetComponent<SphereCollider>().material.bounciness = 0.9f;
-				bombs.GetComponent<SphereCollider>().material.bounceCombine = PhysicMaterialCombine.Maximum;
+				newBomb.GetComponent<SphereCollider>().material.bounciness = 0.9f;
+				newBomb.GetComponent<SphereCollider>().material.bounceCombine = PhysicMaterialCombine.Maximum;
 			}
 			
 			gunRising = true;
