@@ -2619,20 +2619,20 @@ public class controls : MonoBehaviour {
 	/// gravity flips both axes.
 	/// </summary>
 	void look(){
-		float rotationX = Input.GetAxis("Mouse X") + Input.GetAxis("Gamepad look horizontal") * 0.1f;
+		float lookX = Input.GetAxis("Mouse X") + Input.GetAxis("Gamepad look horizontal") * 0.1f;
 		
-		this.rotationX += rotationX * sensitivityX * invertGrav;
+		rotationX += lookX * sensitivityX * invertGrav;
 		
-		float rotationY = Input.GetAxis("Mouse Y") - Input.GetAxis("Gamepad look vertical") * 0.065f;
+		float lookY = Input.GetAxis("Mouse Y") - Input.GetAxis("Gamepad look vertical") * 0.065f;
 		
-		this.rotationY += rotationY * sensitivityY * invertGrav;
+		rotationY += lookY * sensitivityY * invertGrav;
 		
-		this.rotationX = ClampAngle (this.rotationX, minimumX, maximumX);
+		rotationX = ClampAngle (rotationX, minimumX, maximumX);
 		// Pitch is clamped to ±80 regardless of minimumY and maximumY.
-		this.rotationY = ClampAngle (this.rotationY, -80f, 80f);
+		rotationY = ClampAngle (rotationY, -80f, 80f);
 		
-		xQuaternion = Quaternion.AngleAxis (this.rotationX, Vector3.up);
-		yQuaternion = Quaternion.AngleAxis (this.rotationY, -Vector3.right);
+		xQuaternion = Quaternion.AngleAxis (rotationX, Vector3.up);
+		yQuaternion = Quaternion.AngleAxis (rotationY, -Vector3.right);
 
 		cameraTransform.localRotation = xQuaternion * yQuaternion;
 		
