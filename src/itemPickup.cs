@@ -269,7 +269,7 @@ public class itemPickup : MonoBehaviour {
 		// therefore change how a purchase is paid only from the next purchase on, not for the one
 		// that grants them.
 		bool forHealthItems = GameObject.Find("Player").GetComponent<controls>().bloodydoubloon;
-		bool kamke = GameObject.Find("Player").GetComponent<controls>().kamikaze;
+		bool hasKamikaze = GameObject.Find("Player").GetComponent<controls>().kamikaze;
 		// While the doubloon is held, the health argument is the balance checked against the
 		// price, so the check below compares health with the health cost.
 		if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
@@ -1481,7 +1481,7 @@ public class itemPickup : MonoBehaviour {
 					if (forHealthItems) {
 						// With Kamikaze, health-priced items take the price out of bombs instead
 						// of health.
-						if (!kamke) {
+						if (!hasKamikaze) {
 							GameObject.Find("Player").GetComponent<health>().currentHealth -= cost;	
 						}	else {
 							GameObject.Find("Player").GetComponent<controls>().bombs -= cost;
