@@ -286,25 +286,25 @@ public class itemPickup : MonoBehaviour {
 			
 			}
 		else {
-			int tempSub;
+			int markerIndex;
 				if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
 				// With the Bloody Doubloon the price text ends in "H <n>" as written by
 				// costHealth. The +1 moves to the space after the H, so the Substring below starts
 				// at the number.
-				tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
+				markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
 					
 					}
 				else {
 					// Otherwise the price follows the last "$". For "Hook $150" the Substring
 					// after it yields "150".
-					tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+					markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 							
 					}
 					
 					
 			// If the text after the marker is not a number, TryParse leaves cost at 0, so the item
 			// is taken without any charge.
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out cost);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out cost);
 			
 			}
 			
@@ -1516,24 +1516,24 @@ public class itemPickup : MonoBehaviour {
 	public void halfOff(bool ghost = false) {
 		if (!ghost || !ghosted) {
 			if (!free) {
-			int tempSub;
+			int markerIndex;
 				if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
-				tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
+				markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
 					
 					}
 				else {
-					tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+					markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 							
 					}
 					
 					
 			int value;
 			
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out value);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out value);
 			// The number is cut off, keeping the "$" or the "H " prefix, and the halved value is
 			// appended. For example, $150 becomes $75. Integer division would turn $1 into 0, so
 			// the minimum of 1 applies.
-			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(tempSub+1);
+			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(markerIndex+1);
 			int newValue = value/2;
 			if (newValue < 1) {
 				newValue = 1;
@@ -1552,17 +1552,17 @@ public class itemPickup : MonoBehaviour {
 	/// </summary>
 	public void costHealth() {
 		if (!free) {
-			int tempSub;
+			int markerIndex;
 
-			tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+			markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 					
 					
 			int value;
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out value);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out value);
 
 			// Remove keeps the text before the "$". The display then reads name followed by "H n",
 			// which pickUp and halfOff parse after the last H.
-			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(tempSub);
+			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(markerIndex);
 			int newValue = value/75;
 			if (newValue < 1) {
 				newValue = 1;
