@@ -312,29 +312,29 @@ public class itemPickup : MonoBehaviour {
 		// nothing happens and the item stays.
 		if (money >= cost) {
 				if (GUIVersion) {
-					Transform trans;
-					trans = GameObject.Find("GUI ITEM LOCATION").transform;
+					Transform cursor;
+					cursor = GameObject.Find("GUI ITEM LOCATION").transform;
 					
 					// The HUD cursor walks left one icon per item. On the row at y 0.5725,
 					// reaching x -4.925 jumps it 1.89 further left. On the other rows the jump
 					// happens at -5.325 and is 1.1.
-					if (Mathf.Abs(trans.localPosition.y - 0.5724967f) < 0.3f) {
-						if (Mathf.Abs(trans.localPosition.x - (-4.925f)) < 0.3f) {
-							trans.localPosition -= Vector3.right*1.89f;
+					if (Mathf.Abs(cursor.localPosition.y - 0.5724967f) < 0.3f) {
+						if (Mathf.Abs(cursor.localPosition.x - (-4.925f)) < 0.3f) {
+							cursor.localPosition -= Vector3.right*1.89f;
 							}
 						}
 					else {
-						if (Mathf.Abs(trans.localPosition.x - (-5.325f)) < 0.3f) {
-							trans.localPosition -= Vector3.right*1.1f;
+						if (Mathf.Abs(cursor.localPosition.x - (-5.325f)) < 0.3f) {
+							cursor.localPosition -= Vector3.right*1.1f;
 							}
 						
 						}
 					// Once the cursor reaches x -9.395 the row is full. The cursor resets to x
 					// -2.15 one row lower (from the first, 0.5725 - 0.31 = 0.2625).
-					if (Mathf.Abs(trans.localPosition.x - (-9.394999f)) < 0.3f)
+					if (Mathf.Abs(cursor.localPosition.x - (-9.394999f)) < 0.3f)
 					{	
-					trans.localPosition =new Vector3(-2.15f,trans.localPosition.y,0);
-					trans.localPosition -= Vector3.up*0.31f;
+					cursor.localPosition =new Vector3(-2.15f,cursor.localPosition.y,0);
+					cursor.localPosition -= Vector3.up*0.31f;
 					}
 				GameObject newGui; 
 					
@@ -342,11 +342,11 @@ public class itemPickup : MonoBehaviour {
 						
 					// The icon is placed at the current cursor and reparented beside it, so it
 					// keeps the HUD layout. The cursor then steps 0.315 left for the next icon.
-					newGui = Instantiate(GUIVersion, trans.position, trans.rotation) as GameObject;
+					newGui = Instantiate(GUIVersion, cursor.position, cursor.rotation) as GameObject;
 					
-					newGui.transform.parent = trans.parent;
+					newGui.transform.parent = cursor.parent;
 					
-					trans.localPosition -= Vector3.right*0.315f;
+					cursor.localPosition -= Vector3.right*0.315f;
 					
 					GameObject.Find("Player").GetComponent<controls>().takenItems = true;
 					GameObject.Find("Player").GetComponent<controls>().totalItems++;
