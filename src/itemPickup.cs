@@ -823,8 +823,8 @@ public class itemPickup : MonoBehaviour {
 		
 		// An alt gun is rolled only when none is held. Random.Range(0,6) gives 0 to 5.
 		if (playercontrols.myAltGun == string.Empty) {
-			int temp = Random.Range(0,6);
-			if (temp == 0) {
+			int roll = Random.Range(0,6);
+			if (roll == 0) {
 					// Roll 0 gives the Laser Rifle only with the gilead achievement. Otherwise it
 					// rerolls 1 to 5 so one of the other guns is always granted.
 					if (GameObject.Find("Achievements").GetComponent<achievementData>().gilead) {
@@ -832,27 +832,27 @@ public class itemPickup : MonoBehaviour {
 							GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Laser Rifle");
 						}
 						else {
-							temp = Random.Range(1,6);
+							roll = Random.Range(1,6);
 							}
 					}
 					
-			if (temp == 1) {
+			if (roll == 1) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().blowfishgun = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Blowfish Gun");
 				}	
-			if (temp == 2) {
+			if (roll == 2) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().blackHoleGun = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Annihilator");
 				}
-			if (temp == 3) {
+			if (roll == 3) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().cannon = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Cannon");
 				}
-			if (temp == 4) {
+			if (roll == 4) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().hanzPistol = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Hanz Pistol");
 				}
-			if (temp == 5) {
+			if (roll == 5) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().tenchisword = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Tenchi Sword");
 				}
