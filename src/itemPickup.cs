@@ -559,8 +559,8 @@ public class itemPickup : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<controls>().bloodydoubloon = true;
 				// Every item currently in the scene, this one included, is repriced in health.
 				// Items spawned later convert themselves in Start.
-				itemPickup[] items2 = FindObjectsOfType(typeof(itemPickup)) as itemPickup[];
-				foreach (itemPickup thisItem in items2)
+				itemPickup[] items = FindObjectsOfType(typeof(itemPickup)) as itemPickup[];
+				foreach (itemPickup thisItem in items)
 				{
 					thisItem.costHealth();
 				}
