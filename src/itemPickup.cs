@@ -1503,9 +1503,9 @@ public class itemPickup : MonoBehaviour {
 	/// </summary>
 	public void randomItem(Vector3 offset,bool newIsFree) 
 	{
-		GameObject newItem; 
-			newItem = Instantiate(spawner, transform.position+offset, Quaternion.AngleAxis(90,Vector3.up)) as GameObject;
-			newItem.GetComponent<itemSpawner>().free = newIsFree;
+		GameObject newSpawner; 
+			newSpawner = Instantiate(spawner, transform.position+offset, Quaternion.AngleAxis(90,Vector3.up)) as GameObject;
+			newSpawner.GetComponent<itemSpawner>().free = newIsFree;
 			Destroy(gameObject);
 		}
 		
