@@ -492,10 +492,9 @@ public class itemPickup : MonoBehaviour {
 			if (powerofgods) 
 			{
 				GameObject.Find("Achievements").GetComponent<achievementData>().powerofgods = true;
-				// Int Random.Range excludes the upper bound, so r is 0 to 9, one value per case
+				// Int Random.Range excludes the upper bound, so it is 0 to 9, one value per case
 				// below.
-				int r = Random.Range(0, 10);
-				switch (r)
+				switch (Random.Range(0, 10))
 				{
 					case 0:
 						Instantiate(assault, transform.position, transform.rotation);
