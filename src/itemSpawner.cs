@@ -111,8 +111,7 @@ public class itemSpawner : MonoBehaviour {
 
 		while (!finished) {
 			if (!gunsOnly) {
-				int a = Random.Range (0, 97);
-				switch (a) {
+				switch (Random.Range (0, 97)) {
 				case 0:
 					if (player.myGun != "Gilead's Gun" && GameObject.Find("Gilead's Gun(Clone)") == null) {
 						GameObject newItem = Instantiate (gilead, transform.position, transform.rotation) as GameObject;
@@ -960,8 +959,7 @@ public class itemSpawner : MonoBehaviour {
 					break;
 				}
 			} else {
-				int a = Random.Range (0,16);
-				switch (a) {
+				switch (Random.Range (0,16)) {
 
 				case 0:
 					if (player.myGun != "Gilead's Gun" && GameObject.Find("Gilead's Gun(Clone)") == null) {
