@@ -252,10 +252,10 @@ public class itemSpawner : MonoBehaviour {
 					}
 					break;
 				case 16:
-					GameObject newitem = Instantiate (armors, transform.position, transform.rotation) as GameObject;
-					newitem.GetComponent<itemPickup> ().free = free;
-					newitem.GetComponent<itemPickup> ().ghosted = ghosted;
-					newitem.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newArmors = Instantiate (armors, transform.position, transform.rotation) as GameObject;
+					newArmors.GetComponent<itemPickup> ().free = free;
+					newArmors.GetComponent<itemPickup> ().ghosted = ghosted;
+					newArmors.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 17:
@@ -268,17 +268,17 @@ public class itemSpawner : MonoBehaviour {
 					}
 					break;
 				case 18:
-					GameObject newItem1 = Instantiate (healths, transform.position, transform.rotation) as GameObject;
-					newItem1.GetComponent<itemPickup> ().free = free;
-					newItem1.GetComponent<itemPickup> ().ghosted = ghosted;
-					newItem1.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newHealths = Instantiate (healths, transform.position, transform.rotation) as GameObject;
+					newHealths.GetComponent<itemPickup> ().free = free;
+					newHealths.GetComponent<itemPickup> ().ghosted = ghosted;
+					newHealths.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 19:
-					GameObject newItem2 = Instantiate (mystery, transform.position, transform.rotation) as GameObject;
-					newItem2.GetComponent<itemPickup> ().free = free;
-					newItem2.GetComponent<itemPickup> ().ghosted = ghosted;
-					newItem2.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newMystery = Instantiate (mystery, transform.position, transform.rotation) as GameObject;
+					newMystery.GetComponent<itemPickup> ().free = free;
+					newMystery.GetComponent<itemPickup> ().ghosted = ghosted;
+					newMystery.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 20:
@@ -559,10 +559,10 @@ public class itemSpawner : MonoBehaviour {
 					}
 					break;
 				case 51:
-					GameObject newItem3 = Instantiate (holywater, transform.position, transform.rotation) as GameObject;
-					newItem3.GetComponent<itemPickup> ().free = free;
-					newItem3.GetComponent<itemPickup> ().ghosted = ghosted;
-					newItem3.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newHolywater = Instantiate (holywater, transform.position, transform.rotation) as GameObject;
+					newHolywater.GetComponent<itemPickup> ().free = free;
+					newHolywater.GetComponent<itemPickup> ().ghosted = ghosted;
+					newHolywater.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 52:
@@ -593,17 +593,17 @@ public class itemSpawner : MonoBehaviour {
 					}
 					break;
 				case 55:
-					GameObject newItem4 = Instantiate (tar, transform.position, transform.rotation) as GameObject;
-					newItem4.GetComponent<itemPickup> ().free = free;
-					newItem4.GetComponent<itemPickup> ().ghosted = ghosted;
-					newItem4.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newTar = Instantiate (tar, transform.position, transform.rotation) as GameObject;
+					newTar.GetComponent<itemPickup> ().free = free;
+					newTar.GetComponent<itemPickup> ().ghosted = ghosted;
+					newTar.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 56:
-					GameObject newItem5 = Instantiate (powerofgods, transform.position, transform.rotation) as GameObject;
-					newItem5.GetComponent<itemPickup> ().free = free;
-					newItem5.GetComponent<itemPickup> ().ghosted = ghosted;
-					newItem5.GetComponent<SphereCollider> ().isTrigger = free;
+					GameObject newPowerofgods = Instantiate (powerofgods, transform.position, transform.rotation) as GameObject;
+					newPowerofgods.GetComponent<itemPickup> ().free = free;
+					newPowerofgods.GetComponent<itemPickup> ().ghosted = ghosted;
+					newPowerofgods.GetComponent<SphereCollider> ().isTrigger = free;
 					finished = true;
 					break;
 				case 57:
