@@ -269,7 +269,7 @@ public class itemPickup : MonoBehaviour {
 		// therefore change how a purchase is paid only from the next purchase on, not for the one
 		// that grants them.
 		bool forHealthItems = GameObject.Find("Player").GetComponent<controls>().bloodydoubloon;
-		bool kamke = GameObject.Find("Player").GetComponent<controls>().kamikaze;
+		bool hasKamikaze = GameObject.Find("Player").GetComponent<controls>().kamikaze;
 		// While the doubloon is held, the health argument is the balance checked against the
 		// price, so the check below compares health with the health cost.
 		if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
@@ -286,25 +286,25 @@ public class itemPickup : MonoBehaviour {
 			
 			}
 		else {
-			int tempSub;
+			int markerIndex;
 				if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
 				// With the Bloody Doubloon the price text ends in "H <n>" as written by
 				// costHealth. The +1 moves to the space after the H, so the Substring below starts
 				// at the number.
-				tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
+				markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
 					
 					}
 				else {
 					// Otherwise the price follows the last "$". For "Hook $150" the Substring
 					// after it yields "150".
-					tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+					markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 							
 					}
 					
 					
 			// If the text after the marker is not a number, TryParse leaves cost at 0, so the item
 			// is taken without any charge.
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out cost);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out cost);
 			
 			}
 			
@@ -312,29 +312,29 @@ public class itemPickup : MonoBehaviour {
 		// nothing happens and the item stays.
 		if (money >= cost) {
 				if (GUIVersion) {
-					Transform trans;
-					trans = GameObject.Find("GUI ITEM LOCATION").transform;
+					Transform cursor;
+					cursor = GameObject.Find("GUI ITEM LOCATION").transform;
 					
 					// The HUD cursor walks left one icon per item. On the row at y 0.5725,
 					// reaching x -4.925 jumps it 1.89 further left. On the other rows the jump
 					// happens at -5.325 and is 1.1.
-					if (Mathf.Abs(trans.localPosition.y - 0.5724967f) < 0.3f) {
-						if (Mathf.Abs(trans.localPosition.x - (-4.925f)) < 0.3f) {
-							trans.localPosition -= Vector3.right*1.89f;
+					if (Mathf.Abs(cursor.localPosition.y - 0.5724967f) < 0.3f) {
+						if (Mathf.Abs(cursor.localPosition.x - (-4.925f)) < 0.3f) {
+							cursor.localPosition -= Vector3.right*1.89f;
 							}
 						}
 					else {
-						if (Mathf.Abs(trans.localPosition.x - (-5.325f)) < 0.3f) {
-							trans.localPosition -= Vector3.right*1.1f;
+						if (Mathf.Abs(cursor.localPosition.x - (-5.325f)) < 0.3f) {
+							cursor.localPosition -= Vector3.right*1.1f;
 							}
 						
 						}
 					// Once the cursor reaches x -9.395 the row is full. The cursor resets to x
 					// -2.15 one row lower (from the first, 0.5725 - 0.31 = 0.2625).
-					if (Mathf.Abs(trans.localPosition.x - (-9.394999f)) < 0.3f)
+					if (Mathf.Abs(cursor.localPosition.x - (-9.394999f)) < 0.3f)
 					{	
-					trans.localPosition =new Vector3(-2.15f,trans.localPosition.y,0);
-					trans.localPosition -= Vector3.up*0.31f;
+					cursor.localPosition =new Vector3(-2.15f,cursor.localPosition.y,0);
+					cursor.localPosition -= Vector3.up*0.31f;
 					}
 				GameObject newGui; 
 					
@@ -342,11 +342,11 @@ public class itemPickup : MonoBehaviour {
 						
 					// The icon is placed at the current cursor and reparented beside it, so it
 					// keeps the HUD layout. The cursor then steps 0.315 left for the next icon.
-					newGui = Instantiate(GUIVersion, trans.position, trans.rotation) as GameObject;
+					newGui = Instantiate(GUIVersion, cursor.position, cursor.rotation) as GameObject;
 					
-					newGui.transform.parent = trans.parent;
+					newGui.transform.parent = cursor.parent;
 					
-					trans.localPosition -= Vector3.right*0.315f;
+					cursor.localPosition -= Vector3.right*0.315f;
 					
 					GameObject.Find("Player").GetComponent<controls>().takenItems = true;
 					GameObject.Find("Player").GetComponent<controls>().totalItems++;
@@ -492,10 +492,9 @@ public class itemPickup : MonoBehaviour {
 			if (powerofgods) 
 			{
 				GameObject.Find("Achievements").GetComponent<achievementData>().powerofgods = true;
-				// Int Random.Range excludes the upper bound, so r is 0 to 9, one value per case
+				// Int Random.Range excludes the upper bound, so it is 0 to 9, one value per case
 				// below.
-				int r = Random.Range(0, 10);
-				switch (r)
+				switch (Random.Range(0, 10))
 				{
 					case 0:
 						Instantiate(assault, transform.position, transform.rotation);
@@ -559,8 +558,8 @@ public class itemPickup : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<controls>().bloodydoubloon = true;
 				// Every item currently in the scene, this one included, is repriced in health.
 				// Items spawned later convert themselves in Start.
-				itemPickup[] items2 = FindObjectsOfType(typeof(itemPickup)) as itemPickup[];
-				foreach (itemPickup thisItem in items2)
+				itemPickup[] items = FindObjectsOfType(typeof(itemPickup)) as itemPickup[];
+				foreach (itemPickup thisItem in items)
 				{
 					thisItem.costHealth();
 				}
@@ -823,8 +822,8 @@ public class itemPickup : MonoBehaviour {
 		
 		// An alt gun is rolled only when none is held. Random.Range(0,6) gives 0 to 5.
 		if (playercontrols.myAltGun == string.Empty) {
-			int temp = Random.Range(0,6);
-			if (temp == 0) {
+			int roll = Random.Range(0,6);
+			if (roll == 0) {
 					// Roll 0 gives the Laser Rifle only with the gilead achievement. Otherwise it
 					// rerolls 1 to 5 so one of the other guns is always granted.
 					if (GameObject.Find("Achievements").GetComponent<achievementData>().gilead) {
@@ -832,27 +831,27 @@ public class itemPickup : MonoBehaviour {
 							GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Laser Rifle");
 						}
 						else {
-							temp = Random.Range(1,6);
+							roll = Random.Range(1,6);
 							}
 					}
 					
-			if (temp == 1) {
+			if (roll == 1) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().blowfishgun = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Blowfish Gun");
 				}	
-			if (temp == 2) {
+			if (roll == 2) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().blackHoleGun = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Annihilator");
 				}
-			if (temp == 3) {
+			if (roll == 3) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().cannon = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Cannon");
 				}
-			if (temp == 4) {
+			if (roll == 4) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().hanzPistol = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Hanz Pistol");
 				}
-			if (temp == 5) {
+			if (roll == 5) {
 				GameObject.Find("Achievements").GetComponent<achievementData>().tenchisword = true;
 				GameObject.Find("Player").GetComponent<controls>().changeAltWeapon("Tenchi Sword");
 				}
@@ -1481,7 +1480,7 @@ public class itemPickup : MonoBehaviour {
 					if (forHealthItems) {
 						// With Kamikaze, health-priced items take the price out of bombs instead
 						// of health.
-						if (!kamke) {
+						if (!hasKamikaze) {
 							GameObject.Find("Player").GetComponent<health>().currentHealth -= cost;	
 						}	else {
 							GameObject.Find("Player").GetComponent<controls>().bombs -= cost;
@@ -1503,9 +1502,9 @@ public class itemPickup : MonoBehaviour {
 	/// </summary>
 	public void randomItem(Vector3 offset,bool newIsFree) 
 	{
-		GameObject newItem; 
-			newItem = Instantiate(spawner, transform.position+offset, Quaternion.AngleAxis(90,Vector3.up)) as GameObject;
-			newItem.GetComponent<itemSpawner>().free = newIsFree;
+		GameObject newSpawner; 
+			newSpawner = Instantiate(spawner, transform.position+offset, Quaternion.AngleAxis(90,Vector3.up)) as GameObject;
+			newSpawner.GetComponent<itemSpawner>().free = newIsFree;
 			Destroy(gameObject);
 		}
 		
@@ -1516,24 +1515,24 @@ public class itemPickup : MonoBehaviour {
 	public void halfOff(bool ghost = false) {
 		if (!ghost || !ghosted) {
 			if (!free) {
-			int tempSub;
+			int markerIndex;
 				if (GameObject.Find("Player").GetComponent<controls>().bloodydoubloon) {
-				tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
+				markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("H")+1;
 					
 					}
 				else {
-					tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+					markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 							
 					}
 					
 					
 			int value;
 			
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out value);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out value);
 			// The number is cut off, keeping the "$" or the "H " prefix, and the halved value is
 			// appended. For example, $150 becomes $75. Integer division would turn $1 into 0, so
 			// the minimum of 1 applies.
-			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(tempSub+1);
+			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(markerIndex+1);
 			int newValue = value/2;
 			if (newValue < 1) {
 				newValue = 1;
@@ -1552,17 +1551,17 @@ public class itemPickup : MonoBehaviour {
 	/// </summary>
 	public void costHealth() {
 		if (!free) {
-			int tempSub;
+			int markerIndex;
 
-			tempSub = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
+			markerIndex = transform.FindChild("Text").GetComponent<TextMesh>().text.LastIndexOf("$");
 					
 					
 			int value;
-			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(tempSub+1), out value);
+			int.TryParse(transform.FindChild("Text").GetComponent<TextMesh>().text.Substring(markerIndex+1), out value);
 
 			// Remove keeps the text before the "$". The display then reads name followed by "H n",
 			// which pickUp and halfOff parse after the last H.
-			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(tempSub);
+			transform.FindChild("Text").GetComponent<TextMesh>().text = transform.FindChild("Text").GetComponent<TextMesh>().text.Remove(markerIndex);
 			int newValue = value/75;
 			if (newValue < 1) {
 				newValue = 1;
