@@ -37,10 +37,10 @@ public class damageOnTriggerEnter : MonoBehaviour {
 						other.gameObject.GetComponent<healthMessenger>().takeDamage (damage * 10, 0, true, false);
 					}
 					// Effects run only when charSplash.x > 0. Because the loop runs while i <
-					// num1, a fractional count rounds up: 2.3 spawns 3.
+					// amount, a fractional count rounds up: 2.3 spawns 3.
 					if(charSplash.x > 0){
-						float num1 = Random.Range (charSplash.x, charSplash.y);
-						for(int i = 0; i < num1; i++){
+						float amount = Random.Range (charSplash.x, charSplash.y);
+						for(int i = 0; i < amount; i++){
 							Instantiate(charEffect, collider.ClosestPointOnBounds(other.transform.position) + new Vector3(Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f)), Quaternion.identity);
 						}
 					}
@@ -57,8 +57,8 @@ public class damageOnTriggerEnter : MonoBehaviour {
 						other.gameObject.GetComponent<healthMessenger>().takeDamage (damage * 10, 0, true, false);
 					}
 					if(charSplash.x > 0){
-						float num1 = Random.Range (charSplash.x, charSplash.y);
-						for(int i = 0; i < num1; i++){
+						float amount = Random.Range (charSplash.x, charSplash.y);
+						for(int i = 0; i < amount; i++){
 							Instantiate(charEffect, collider.ClosestPointOnBounds(other.transform.position) + new Vector3(Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f)), Quaternion.identity);
 						}
 					}
@@ -98,8 +98,8 @@ public class damageOnTriggerEnter : MonoBehaviour {
 							hit[i].gameObject.GetComponent<healthMessenger>().takeDamage (damage * 10, 0, true, false);
 						}
 						if(charSplash.x > 0){
-							float num1 = Random.Range (charSplash.x, charSplash.y);
-							for(int j = 0; j < num1; j++){
+							float amount = Random.Range (charSplash.x, charSplash.y);
+							for(int j = 0; j < amount; j++){
 								Instantiate(charEffect, collider.ClosestPointOnBounds(hit[i].transform.position) + new Vector3(Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f)), Quaternion.identity);
 							}
 						}
@@ -116,8 +116,8 @@ public class damageOnTriggerEnter : MonoBehaviour {
 							hit[i].gameObject.GetComponent<healthMessenger>().takeDamage (damage * 10, 0, true, false);
 						}
 						if(charSplash.x > 0){
-							float num1 = Random.Range (charSplash.x, charSplash.y);
-							for(int j = 0; j < num1; j++){
+							float amount = Random.Range (charSplash.x, charSplash.y);
+							for(int j = 0; j < amount; j++){
 								Instantiate(charEffect, collider.ClosestPointOnBounds(hit[i].transform.position) + new Vector3(Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f), Random.Range (-0.25f, 0.25f)), Quaternion.identity);
 							}
 						}
