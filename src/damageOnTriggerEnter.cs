@@ -14,7 +14,7 @@ public class damageOnTriggerEnter : MonoBehaviour {
 	public Vector2 charSplash = new Vector2(0, 0);
 	
 	private float radius;
-	private Vector3 pos;
+	private Vector3 center;
 	
 	void OnTriggerEnter(Collider other){
 		if(useTrigger){
@@ -72,13 +72,13 @@ public class damageOnTriggerEnter : MonoBehaviour {
 			// Cached once. The sphere sits at the center offset, rotated with the transform, and
 			// its radius ignores scale.
 			radius = GetComponent<SphereCollider>().radius;
-			pos = GetComponent<SphereCollider>().center;
+			center = GetComponent<SphereCollider>().center;
 		}
 	}
 	
 	void Update(){
 		if(!useTrigger){
-			Collider[] hit = Physics.OverlapSphere(transform.position + transform.TransformDirection(pos), radius);
+			Collider[] hit = Physics.OverlapSphere(transform.position + transform.TransformDirection(center), radius);
 			for(int i = 0; i < hit.Length; i++){
 				if(hit[i].tag == "Player"){
 					if(!noDamagePlayer){
