@@ -12,8 +12,7 @@ public class addKey : MonoBehaviour {
 	{
 		if(other.name == "Player")
 		{
-			GameObject EL = GameObject.Find("Elevator");
-			GameObject Elevator = Instantiate(EL, GameObject.Find ("Spawn Elevator").transform.position, GameObject.Find ("Spawn Elevator").transform.rotation) as GameObject;
+			GameObject Elevator = Instantiate(GameObject.Find("Elevator"), GameObject.Find ("Spawn Elevator").transform.position, GameObject.Find ("Spawn Elevator").transform.rotation) as GameObject;
 			Elevator.GetComponent<elevatorScript>().SECRET = true;
 			Elevator.GetComponent<elevatorScript>().finalBoss = false;
 			Destroy(GameObject.Find ("Spawn Elevator"));
