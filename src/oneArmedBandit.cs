@@ -108,7 +108,7 @@ public class oneArmedBandit : MonoBehaviour {
 					{
 						for(int i = 0; i < Random.Range(100, 150);i++)
 						{
-							GameObject tempCoin = Instantiate(coin, vomitorium.position , vomitorium.rotation) as GameObject;
+							Instantiate(coin, vomitorium.position , vomitorium.rotation);
 							
 						}
 						
