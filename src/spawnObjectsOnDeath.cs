@@ -177,8 +177,7 @@ public class spawnObjectsOnDeath : MonoBehaviour {
 			if(Random.Range(0,powerupChance) == 0){
 				// The ten powerups are equally likely. The order of the cases below doesn't
 				// matter.
-				int i = Random.Range(0,10);
-				switch (i){
+				switch (Random.Range(0,10)){
 					case 0: Instantiate(assault,spawnPos.position,Quaternion.identity); break;
 					case 1: Instantiate(slowmo,spawnPos.position,Quaternion.identity); break;
 					case 2: Instantiate(hotfeet,spawnPos.position,Quaternion.identity); break;					
