@@ -423,13 +423,13 @@ public class menuScript : MonoBehaviour {
 			
 		// Stored values other than 0 or 1 leave the current flag and material as they are; the
 		// same holds for each toggle below.
-		int invertTemp=PlayerPrefs.GetInt("Invert Mouse",0);
+		int savedToggle=PlayerPrefs.GetInt("Invert Mouse",0);
 		//PlayerPrefs saves bools as int for some reason, this is the workaround
-		if(invertTemp==0){
+		if(savedToggle==0){
 			invertMouse=false;
 			invert.renderer.material=Nchecked;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			invertMouse=true;
 			invert.renderer.material=Ychecked;
 		}
@@ -439,8 +439,8 @@ public class menuScript : MonoBehaviour {
 			GameObject.Find("Player").GetComponent<controls>().sensitivityY=-((sensitivity.localPosition.x+2)*(sensitivity.localPosition.x+2))*10;
 		}
 		
-		invertTemp=PlayerPrefs.GetInt("Bloom/Contrast Enhance",1);
-		if(invertTemp==0){	//Bloom/Contrast enhance
+		savedToggle=PlayerPrefs.GetInt("Bloom/Contrast Enhance",1);
+		if(savedToggle==0){	//Bloom/Contrast enhance
 			graphicsOptions[0]=false;
 			if(!mainMenu) {
 				GameObject.Find("MainCamera").GetComponent<Bloom>().enabled=false;
@@ -448,7 +448,7 @@ public class menuScript : MonoBehaviour {
 			}
 			
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[0]=true;
 			if(!mainMenu) {
 				GameObject.Find("MainCamera").GetComponent<Bloom>().enabled=true;
@@ -456,53 +456,53 @@ public class menuScript : MonoBehaviour {
 			}
 		}
 		
-		invertTemp=PlayerPrefs.GetInt("Anti Aliasing",1);
-		if(invertTemp==0){
+		savedToggle=PlayerPrefs.GetInt("Anti Aliasing",1);
+		if(savedToggle==0){
 			graphicsOptions[1]=false;
 			if(!mainMenu) GameObject.Find("MainCamera").GetComponent<AntialiasingAsPostEffect>().enabled=false;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[1]=true;
 			if(!mainMenu) GameObject.Find("MainCamera").GetComponent<AntialiasingAsPostEffect>().enabled=true;
 		}
 		
-		invertTemp=PlayerPrefs.GetInt("Shadows",1);
-		if(invertTemp==0){
+		savedToggle=PlayerPrefs.GetInt("Shadows",1);
+		if(savedToggle==0){
 			graphicsOptions[2]=false;
 			// Shadows are toggled through the draw distance: 0 turns them off, 32 turns them on.
 			QualitySettings.shadowDistance=0;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[2]=true;
 			QualitySettings.shadowDistance=32;
 		}
 		
-		invertTemp=PlayerPrefs.GetInt("Vsync",0);
-		if(invertTemp==0){
+		savedToggle=PlayerPrefs.GetInt("Vsync",0);
+		if(savedToggle==0){
 			graphicsOptions[3]=false;
 			QualitySettings.vSyncCount=0;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[3]=true;
 			QualitySettings.vSyncCount=1;
 		}
 		
-		invertTemp=PlayerPrefs.GetInt("Screen Shake",1);
-		if(invertTemp==0){
+		savedToggle=PlayerPrefs.GetInt("Screen Shake",1);
+		if(savedToggle==0){
 			graphicsOptions[4]=false;
 			if(!mainMenu) GameObject.Find("Player").GetComponent<controls>().shakeScreen=false;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[4]=true;
 			if(!mainMenu) GameObject.Find("Player").GetComponent<controls>().shakeScreen=true;
 		}
 		
 		// Only recorded; nothing here turns oculusEnabled on.
-		invertTemp=PlayerPrefs.GetInt("Oculus",0);
-		if(invertTemp==0){
+		savedToggle=PlayerPrefs.GetInt("Oculus",0);
+		if(savedToggle==0){
 			graphicsOptions[5]=false;
 		}
-		else if(invertTemp==1){
+		else if(savedToggle==1){
 			graphicsOptions[5]=true;
 		}
 		
