@@ -653,8 +653,8 @@ public class floorGenerator : MonoBehaviour
         // disabled for this floor.
         if (holes == 1)
         {
-            int num = UnityEngine.Random.Range(2, 10);
-            for (int i = 0; i < num; i++)
+            int holeCount = UnityEngine.Random.Range(2, 10);
+            for (int i = 0; i < holeCount; i++)
             {
                 // Holes go into the most recently added room, so this must run right after that
                 // room is added to instantiatedRooms.
