@@ -369,12 +369,11 @@ public class floorGenerator : MonoBehaviour
                 {
 
                     //calculate chance based on distance to start room.
-                    float distance = Vector3.Distance(roomPosition, rootRoom.position) / 16;
+                    chance = Vector3.Distance(roomPosition, rootRoom.position) / 16;
 
 
 
 
-                    chance = distance;
 
                     // Special rooms use chance 0. Random.Range(0, 0) returns 0, so they always
                     // pass the distance test once a free spot is found.
@@ -770,8 +769,7 @@ public class floorGenerator : MonoBehaviour
         // This tests the new level, so levels 1-4 get ice floors with a 1 in 10 chance.
         if (level < 5)
         {
-            int thing = UnityEngine.Random.Range(0, 10);
-            if (thing == 0)
+            if (UnityEngine.Random.Range(0, 10) == 0)
             {
                 GameObject.Find("Player").GetComponent<controls>().icefloor = true;
                 GameObject.Find("Player").transform.FindChild("Particle System").gameObject.SetActive(true);
