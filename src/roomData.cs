@@ -596,55 +596,55 @@ public class roomData : MonoBehaviour {
 					if (parent.GetComponent<roomData>()){
 						existingRoom = true;
 						if (parent.GetComponent<roomData>().isItemRoom){
-							GameObject temp = Instantiate(itemRoomDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							GameObject newDoor = Instantiate(itemRoomDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
 							// The new door takes the old one's parent and transform before the old
 							// one is destroyed, and door[i] is repointed. Every later door
 							// operation uses this new object.
-							temp.transform.parent = door[i].transform.parent;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isBossRoom){
-							GameObject temp = Instantiate(bossDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(bossDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isMiniRoom){
-							GameObject temp = Instantiate(miniBossDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(miniBossDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isArmoryRoom){
-							GameObject temp = Instantiate(armoryDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(armoryDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isTrapRoom){
-							GameObject temp = Instantiate(trapDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(trapDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isGamblingRoom){
-							GameObject temp = Instantiate(casinoDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(casinoDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else if (parent.GetComponent<roomData>().isSuperBossRoom){
-							GameObject temp = Instantiate(superDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(superDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 						else {
-							GameObject temp = Instantiate(regularDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
-							temp.transform.parent = door[i].transform.parent;
+							GameObject newDoor = Instantiate(regularDoor,door[i].transform.position,door[i].transform.rotation)as GameObject;
+							newDoor.transform.parent = door[i].transform.parent;
 							Destroy(door[i]);
-							door[i] = temp;
+							door[i] = newDoor;
 						}
 					}
 		        }
