@@ -35,8 +35,7 @@ public class fire : MonoBehaviour {
 			// emitted.
 			particles[i] = Instantiate(emission, new Vector3(0,-100,0), Quaternion.identity) as GameObject;
 			particles[i].transform.parent = myTransform;
-			Rigidbody particleRigidbody = particles[i].rigidbody;
-			particleRigidbody.velocity = new Vector3(Random.Range(minEmisionpower.x, maxEmisionPower.x), 
+			particles[i].rigidbody.velocity = new Vector3(Random.Range(minEmisionpower.x, maxEmisionPower.x), 
 			Random.Range(minEmisionpower.y, maxEmisionPower.y), Random.Range(minEmisionpower.z, maxEmisionPower.z));
 			
 		}
@@ -59,9 +58,7 @@ public class fire : MonoBehaviour {
 					
 				}
 				
-				Rigidbody particleRigidbody = particles[currentParticle].rigidbody;
-				
-				particleRigidbody.velocity = new Vector3(Random.Range(minEmisionpower.x, maxEmisionPower.x), 
+				particles[currentParticle].rigidbody.velocity = new Vector3(Random.Range(minEmisionpower.x, maxEmisionPower.x), 
 			Random.Range(minEmisionpower.y, maxEmisionPower.y), Random.Range(minEmisionpower.z, maxEmisionPower.z));
 				
 				currentParticle++;
