@@ -43,8 +43,7 @@ public class lightFlicker : MonoBehaviour {
 			}
 			if(randColor){
 				// Each channel is drawn separately, and alpha stays at the default of 1.
-				Color rand = new Color(Random.Range(C1.r,C2.r),Random.Range(C1.g,C2.g),Random.Range(C1.b,C2.b));
-				light.color = rand;
+				light.color = new Color(Random.Range(C1.r,C2.r),Random.Range(C1.g,C2.g),Random.Range(C1.b,C2.b));
 			}
 			if(randRange){
 				light.range = Random.Range(R1,R2);
