@@ -10,8 +10,7 @@ public class randomAudio : MonoBehaviour {
 	void Start () {
 	// Integer Range gives 0 to soundChance-1. With soundChance at 1 or less, 1 is never rolled and
 	// the sound is always off.
-	int randomChance=Random.Range(0,soundChance);
-	if(randomChance!=1)
+	if(Random.Range(0,soundChance)!=1)
 		{
 		GetComponent<AudioSource>().enabled=false;
 		}
