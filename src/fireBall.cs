@@ -32,8 +32,7 @@ public class fireBall : MonoBehaviour {
 			// velocity.
 			particles[i] = Instantiate(emission, new Vector3(0, -100, 0), Quaternion.identity) as GameObject;
 			particles[i].transform.parent = myTransform;
-			Rigidbody tempBody = particles[i].rigidbody;
-			tempBody.velocity = new Vector3(Random.Range(-emmisionPower, emmisionPower), Random.Range(-emmisionPower, emmisionPower), Random.Range(-emmisionPower, emmisionPower));
+			particles[i].rigidbody.velocity = new Vector3(Random.Range(-emmisionPower, emmisionPower), Random.Range(-emmisionPower, emmisionPower), Random.Range(-emmisionPower, emmisionPower));
 		}
 	}
 	
