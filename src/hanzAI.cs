@@ -96,8 +96,8 @@ public class hanzAI : MonoBehaviour {
 			Instantiate(lite, rndSpawn + new Vector3(0, 12, 0), myTransform.rotation);
 			// Blade starts 35 units below ground and is launched upward at 40 units per second;
 			// the light spawns 12 above the same spot.
-			GameObject tempObj = Instantiate(saw, rndSpawn + new Vector3(0, -35, 0), myTransform.rotation) as GameObject;
-			tempObj.rigidbody.velocity = new Vector3(0, 40, 0);
+			GameObject newSaw = Instantiate(saw, rndSpawn + new Vector3(0, -35, 0), myTransform.rotation) as GameObject;
+			newSaw.rigidbody.velocity = new Vector3(0, 40, 0);
 			sawRate = Random.Range(0.25f, 0.5f);
 		}
 		groundSpikeTime -= Time.deltaTime;
