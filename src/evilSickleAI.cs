@@ -8,9 +8,9 @@ public class evilSickleAI : MonoBehaviour {
 	public AudioClip hit;
 
 	private Vector3 originalVel;
-	private Vector3 meToPlayer;
+	private Vector3 meToHome;
 
-	private Transform player;
+	private Transform home;
 
 	private float start = 0.1f;
 
@@ -42,7 +42,7 @@ public class evilSickleAI : MonoBehaviour {
 
 	void Start () {
 		myBody = rigidbody;
-		player = GameObject.Find("SickleHome").transform;
+		home = GameObject.Find("SickleHome").transform;
 		myTransform = transform;
 
 		originalVel = myBody.velocity;
@@ -59,7 +59,7 @@ public class evilSickleAI : MonoBehaviour {
 
 		// The pull toward SickleHome starts at zero and only grows once the throw speed has died
 		// down, so the sickle flies out first and then comes back.
-		meToPlayer = (player.position - myTransform.position).normalized * pullBack;
+		meToHome = (home.position - myTransform.position).normalized * pullBack;
 
 		myTransform.rotation *= Quaternion.AngleAxis(Time.deltaTime * 1100, Vector3.right);
 
@@ -77,6 +77,6 @@ public class evilSickleAI : MonoBehaviour {
 			myTransform.localScale = Vector3.Lerp(myTransform.localScale, new Vector3(10, 10, 10), Time.deltaTime * 0.5f);
 		}
 
-		myBody.velocity = originalVel + meToPlayer;
+		myBody.velocity = originalVel + meToHome;
 	}
 }
