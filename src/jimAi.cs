@@ -119,23 +119,23 @@ public class jimAi : MonoBehaviour {
 			{
 				//first
 				case 3:
-					GameObject bullet = Instantiate(arrow) as GameObject;
-					bullet.transform.parent = myTransform;
-					bullet.transform.localPosition = new Vector3(-0.7f, 0.75f, 0.25f);
+					GameObject newArrow = Instantiate(arrow) as GameObject;
+					newArrow.transform.parent = myTransform;
+					newArrow.transform.localPosition = new Vector3(-0.7f, 0.75f, 0.25f);
 					wait = 0.75f;
 					break;
 				//second
 				case 2:
-					bullet = Instantiate(arrow) as GameObject;
-					bullet.transform.parent = myTransform;
-					bullet.transform.localPosition = new Vector3(0.3f, 1.5f, 0.25f);
+					newArrow = Instantiate(arrow) as GameObject;
+					newArrow.transform.parent = myTransform;
+					newArrow.transform.localPosition = new Vector3(0.3f, 1.5f, 0.25f);
 					wait = 0.75f;
 					break;
 				//last
 				case 1:
-					bullet = Instantiate(arrow) as GameObject;
-					bullet.transform.parent = myTransform;
-					bullet.transform.localPosition = new Vector3(0.3f, 0, 1f);
+					newArrow = Instantiate(arrow) as GameObject;
+					newArrow.transform.parent = myTransform;
+					newArrow.transform.localPosition = new Vector3(0.3f, 0, 1f);
 					wait = 0.75f;
 					break;
 			}
