@@ -92,7 +92,7 @@ public class lillithAI : MonoBehaviour {
 					madeFire = false;
 					anim.Play("Lilith_throw");
 					// Float overload, so 0.5 to 5 seconds.
-					nextFireBall = (float)Random.Range(.5f, 5);
+					nextFireBall = Random.Range(.5f, 5);
 				}
 			}
 		}
