@@ -64,11 +64,11 @@ public class skullyAI : MonoBehaviour {
 				{
 
 					//instantiate spider
-					GameObject bulletHolder=Instantiate(spider,mouth.position+new Vector3(Random.Range(-1,1),Random.Range(-1,1),Random.Range(-1,1)),Quaternion.LookRotation(mouth.forward)) as GameObject;
+					GameObject spiderHolder=Instantiate(spider,mouth.position+new Vector3(Random.Range(-1,1),Random.Range(-1,1),Random.Range(-1,1)),Quaternion.LookRotation(mouth.forward)) as GameObject;
 					// Each spider adds to the room count and gets the same room so it can remove
 					// itself when it dies.
 					daddy.enemies++;
-					bulletHolder.GetComponent<recluseAi>().daddy=daddy;
+					spiderHolder.GetComponent<recluseAi>().daddy=daddy;
 					fireRate=Random.Range(0.1f,0.25f);
 					numShots--;
 				}
