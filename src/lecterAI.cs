@@ -75,8 +75,8 @@ public class lecterAI : MonoBehaviour {
 				{
 					for(int i = 0; i < fireballs.Length; i++)
 					{
-						GameObject temp = Instantiate(fireBall, fireballs[i].position, Quaternion.identity) as GameObject;
-						temp.rigidbody.velocity = fireballs[i].up * Random.Range(4, 6);
+						GameObject ball = Instantiate(fireBall, fireballs[i].position, Quaternion.identity) as GameObject;
+						ball.rigidbody.velocity = fireballs[i].up * Random.Range(4, 6);
 					}
 					spawnedFireballs = true;
 				}
