@@ -371,10 +371,6 @@ public class floorGenerator : MonoBehaviour
                     //calculate chance based on distance to start room.
                     chance = Vector3.Distance(roomPosition, rootRoom.position) / 16;
 
-
-
-
-
                     // Special rooms use chance 0. Random.Range(0, 0) returns 0, so they always
                     // pass the distance test once a free spot is found.
                     if (OVERRIDE != "")
