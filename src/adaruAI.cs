@@ -28,7 +28,7 @@ public class adaruAI : MonoBehaviour {
 		if (myHealth.currentHealth > 0)
 		{
 			timer -= Time.deltaTime;
-			// timer is reset to 0.01, so a saw fires almost every frame; the spin on line 52
+			// timer is reset to 0.01, so a saw fires almost every frame; the spin at the end
 			// spreads the shots in a circle.
 			if (timer < 0) {
 				GameObject proj = Instantiate(sawProjectile, sawOrigin.position, sawOrigin.rotation) as GameObject;

@@ -121,7 +121,7 @@ public class aquariusAI : MonoBehaviour {
 						}
 					}
 					// 50 seconds is far longer than the clip, so each ground pound fires only one
-					// volley; line 182 rearms it.
+					// volley; the return to neutral below rearms it.
 					timer = 50;
 					// The int overload of Random.Range excludes the maximum, so the next volley
 					// has 4 to 6 shots.
