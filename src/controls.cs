@@ -603,7 +603,7 @@ public class controls : MonoBehaviour {
 		// knockback or the controller.
 		if (gravity > jumpHeight && invertGrav == 1) gravity = 1;
 		
-		// Most of the vertical knockback is subtracted here and then added back at 569, so only
+		// Most of the vertical knockback is subtracted here and added back on the next line, so only
 		// 2.5% of it reaches vertical motion.
 		moveDirection.y = gravity - knockback.y * 0.975f;
 		moveDirection += knockback;
@@ -715,7 +715,7 @@ public class controls : MonoBehaviour {
 					audio.PlayOneShot(scissorsSound);
 				}
 				if(currentPowerup == "Wildcard"){
-					// Range with integer bounds excludes 9, so one of the eight cases 0..8 is
+					// Range with integer bounds excludes 9, so one of the nine cases 0..8 is
 					// always picked. Case 8 respawns items from itemSpawner instead of calling
 					// randomItem as the plain Dice does.
 					switch(UnityEngine.Random.Range(0, 9)){
@@ -876,7 +876,7 @@ public class controls : MonoBehaviour {
 					fireRate = 0;
 					fullyCharged = false;
 					
-					// The thrown-state rest position differs from the one after a poke at 846, so
+					// The thrown-state rest position differs from the one the poke ends in, so
 					// the model is reset here before it is hidden.
 					trident.localPosition = new Vector3(0.709787f, -0.7864301f, -0.6620312f);
 					
@@ -1270,7 +1270,7 @@ public class controls : MonoBehaviour {
 			GameObject newBomb;
 			
 			// Bomb prefab is picked from the three flags cherrybomb, hanzChainsaws and
-			// turtleShell; this must match the thrown-bomb choice at 2121.
+			// turtleShell; this must match the thrown-bomb choice in the player step.
 			if(cherrybomb){
 				if(hanzChainsaws){
 					if(turtleShell){
@@ -1759,7 +1759,7 @@ public class controls : MonoBehaviour {
 				
 				laserCharging = false;
 				
-				// Always reads child 0, because setting parent to null at 1673 removes it and
+				// Always reads child 0, because setting its parent to null below removes it and
 				// shifts the next pellet into index 0.
 				for(int i = 0; i < 8; i++){
 					shotLaser.transform.GetChild(0).GetChild (1).gameObject.layer = 2;
@@ -2190,7 +2190,7 @@ public class controls : MonoBehaviour {
 				}
 				
 				
-				// tearBoost is added only for the duration of the fire calls and removed at 2114,
+				// tearBoost is added only for the duration of the fire calls and removed after them,
 				// so projectiles spawned this frame carry it but the stored damage value does not
 				// drift upward frame after frame.
 				damage += tearBoost;
