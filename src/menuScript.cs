@@ -1551,8 +1551,8 @@ public class menuScript : MonoBehaviour {
 						}
 					}
 					//but keep them in the current room
-					GameObject[] all2=(GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
-					foreach(GameObject shit in all2){
+					GameObject[] remaining=(GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
+					foreach(GameObject shit in remaining){
 						if(shit.GetComponent<roomData>()){
 							// Rooms that were cleared but still count enemies are reset to an
 							// unexplored, unlocked state so they can spawn all their enemies
